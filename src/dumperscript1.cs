@@ -1,0 +1,804 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class dumperscript1 : MonoBehaviour
+{
+	[NonSerialized]
+	private static int iTime = 0;
+
+	public WheelCollider FrontLeftWheel;
+
+	public WheelCollider FrontRightWheel;
+
+	public float[] GearRatio;
+
+	public int CurrentGear;
+
+	public GUIStyle labels;
+
+	private Texture ForwardButtonNormalText;
+
+	private Texture ForwardButtonActiveText;
+
+	private Texture2D TitleTexture;
+
+	private Texture2D levelfailedtxture;
+
+	private Texture2D LevelPausedTexture;
+
+	private Texture ParkingToggleBtn;
+
+	private Texture TimerBackground;
+
+	private Texture CoinBG;
+
+	private Texture ReverseToggleBtn;
+
+	public GUIStyle RestartButtonStyle;
+
+	public GUIStyle LevelsButtonStyle;
+
+	public GUIStyle NextButtonStyle;
+
+	public GUIStyle PausedButtonStyle;
+
+	public GUIStyle HaronButtonStyle;
+
+	public GUIStyle ResumeButtonStyle;
+
+	private Texture BrakeButtonNormalText;
+
+	private Texture BrakeButtonActiveText;
+
+	[NonSerialized]
+	public static bool ForwardButtonPressed = false;
+
+	[NonSerialized]
+	public static bool BackwardButtonPressed = false;
+
+	[NonSerialized]
+	public static bool CameraViewChanged = false;
+
+	[NonSerialized]
+	public static bool isParkingGear = true;
+
+	[NonSerialized]
+	public static bool crashed = true;
+
+	[NonSerialized]
+	public static bool BrakeButtonPressed = false;
+
+	private bool levelCompleted = false;
+
+	[NonSerialized]
+	public static bool isCrashed = false;
+
+	private bool timeOver = false;
+
+	[NonSerialized]
+	public static bool cemratuch = true;
+
+	[NonSerialized]
+	public static Rect btnForwardRect;
+
+	[NonSerialized]
+	public static Rect btnForwardRect1;
+
+	[NonSerialized]
+	public static Rect btnBackwardRect;
+
+	[NonSerialized]
+	public static Rect tglbtnParkingRect;
+
+	[NonSerialized]
+	public static Rect btnBrakeRect;
+
+	[NonSerialized]
+	public static Rect btnBrakeRect1;
+
+	private Rect GroupRect;
+
+	private Rect CameraRect;
+
+	private Rect pauseRect;
+
+	private Rect HaronRect;
+
+	private Rect DialogBoxRect;
+
+	private AudioClip Haronsound;
+
+	public GameObject truckengin;
+
+	private int score;
+
+	[NonSerialized]
+	public static bool TrailerParked = false;
+
+	public ArrayList trackers;
+
+	public Hashtable trackerLookup;
+
+	private bool isDeathAds;
+
+	private bool ScoreUpdate;
+
+	public float EngineTorque;
+
+	public float MaxEngineRPM;
+
+	public float MinEngineRPM;
+
+	[NonSerialized]
+	public static float simplevaue = (float)0;
+
+	[NonSerialized]
+	public static float brakevaue = (float)0;
+
+	private float EngineRPM;
+
+	public GUISkin mainskin;
+
+	private bool doWindow0;
+
+	private gamestate1 gmstate;
+
+	[NonSerialized]
+	public static float xAxis;
+
+	private AudioClip enginstartsound;
+
+	public AudioClip Idlesound;
+
+	private bool ispauseads;
+
+	private bool isPaused;
+
+	private bool isAdCalled;
+
+	private bool issleepede;
+
+	private int w;
+
+	private int h;
+
+	private int startTime;
+
+	private int Etimer;
+
+	private int timer;
+
+	public double timeDuration;
+
+	public ConfigurableJoint myJoint;
+
+	private int level;
+
+	public dumperscript1()
+	{
+		trackers = new ArrayList();
+		trackerLookup = new Hashtable();
+		isDeathAds = true;
+		EngineTorque = (float)50;
+		MaxEngineRPM = (float)300;
+		MinEngineRPM = (float)100;
+		gmstate = gamestate1.play;
+		ispauseads = true;
+		timeDuration = (double)160;
+	}
+
+	public virtual void Awake()
+	{
+		level = Application.loadedLevel;
+		startTime = (int)Time.time;
+	}
+
+	public virtual void Start()
+	{
+		// Volume changes only for "On" or "Off"; any other saved value leaves the current listener
+		// volume.
+		if (PlayerPrefs.GetString("Sound") == "On")
+		{
+			AudioListener.volume = (float)1;
+		}
+		else if (PlayerPrefs.GetString("Sound") == "Off")
+		{
+			AudioListener.volume = (float)0;
+		}
+		// These statics persist across scene loads, so Start resets the crash and parked flags and
+		// the time scale a paused or ended level left at 0.
+		isCrashed = false;
+		Time.timeScale = (float)1;
+		w = Screen.width;
+		h = Screen.height;
+		TrailerParked = false;
+		// Lowering the center of mass by 0.5 units makes the truck harder to tip over.
+		rigidbody.centerOfMass = new Vector3((float)0, -0.5f, (float)0);
+		Haronsound = Resources.Load("Car Horn") as AudioClip;
+		ForwardButtonNormalText = (Texture)Resources.Load("accelerator");
+		ForwardButtonActiveText = (Texture)Resources.Load("accelerator_h");
+		ParkingToggleBtn = (Texture)Resources.Load("parking");
+		TimerBackground = (Texture)Resources.Load("timer");
+		CoinBG = (Texture)Resources.Load("timerds");
+		ReverseToggleBtn = (Texture)Resources.Load("reverse");
+		BrakeButtonNormalText = (Texture)Resources.Load("brake");
+		BrakeButtonActiveText = (Texture)Resources.Load("brake_h");
+		TitleTexture = (Texture2D)Resources.Load("level-cmplted-frame");
+		levelfailedtxture = (Texture2D)Resources.Load("failed-frame");
+		enginstartsound = (AudioClip)Resources.Load("startsound");
+		LevelPausedTexture = (Texture2D)Resources.Load("pause-menu-frame");
+		RestartButtonStyle.normal.background = (Texture2D)Resources.Load("restart-btn-off");
+		RestartButtonStyle.hover.background = (Texture2D)Resources.Load("restart-btn-off");
+		RestartButtonStyle.active.background = (Texture2D)Resources.Load("restart-btn-off");
+		LevelsButtonStyle.normal.background = (Texture2D)Resources.Load("main-menu-btn-off");
+		LevelsButtonStyle.hover.background = (Texture2D)Resources.Load("main-menu-btn-off");
+		LevelsButtonStyle.active.background = (Texture2D)Resources.Load("main-menu-btn-off");
+		NextButtonStyle.normal.background = (Texture2D)Resources.Load("next-btn-off");
+		NextButtonStyle.hover.background = (Texture2D)Resources.Load("next-btn-off");
+		NextButtonStyle.active.background = (Texture2D)Resources.Load("next-btn-off");
+		PausedButtonStyle.normal.background = (Texture2D)Resources.Load("pause");
+		PausedButtonStyle.hover.background = (Texture2D)Resources.Load("pause");
+		PausedButtonStyle.active.background = (Texture2D)Resources.Load("pause");
+		HaronButtonStyle.normal.background = (Texture2D)Resources.Load("horn");
+		HaronButtonStyle.hover.background = (Texture2D)Resources.Load("horn_h");
+		HaronButtonStyle.active.background = (Texture2D)Resources.Load("horn_h");
+		ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
+		ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-off");
+		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-off");
+		btnForwardRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)305), (float)GetWidth((float)60), (float)GetHeight((float)120));
+		btnForwardRect1 = new Rect((float)GetWidth((float)730), (float)GetHeight((float)305), (float)GetWidth((float)60), (float)GetHeight((float)110));
+		btnBrakeRect = new Rect((float)GetWidth((float)600), (float)GetHeight((float)365), (float)GetWidth((float)120), (float)GetHeight((float)59));
+		btnBrakeRect1 = new Rect((float)GetWidth((float)600), (float)GetHeight((float)365), (float)GetWidth((float)120), (float)GetHeight((float)49));
+		btnBackwardRect = new Rect((float)GetWidth((float)180), (float)GetHeight((float)185), (float)GetWidth((float)100), (float)GetHeight((float)69));
+		tglbtnParkingRect = new Rect((float)GetWidth((float)670), (float)GetHeight((float)205), (float)GetWidth((float)100), (float)GetHeight((float)80));
+		GroupRect = new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480));
+		// This box uses fixed pixel offsets and size, unlike the layouts scaled with GetWidth and
+		// GetHeight.
+		DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), (float)300, (float)300);
+		CameraRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)10), (float)GetWidth((float)60), (float)GetHeight((float)59));
+		pauseRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)8), (float)GetWidth((float)60), (float)GetHeight((float)59));
+		HaronRect = new Rect((float)GetWidth((float)620), (float)GetHeight((float)30), (float)GetWidth((float)80), (float)GetHeight((float)35));
+		CameraViewChanged = false;
+		labels.normal.textColor = Color.yellow;
+		labels.fontSize = GetWidth((float)36);
+		labels.font = (Font)Resources.Load("Courier");
+		myJoint = (ConfigurableJoint)GetComponent("ConfigurableJoint");
+		// The start sound plays at once and the idle loop starts 2 seconds later on the same
+		// source.
+		audio.PlayOneShot(enginstartsound);
+		audio.clip = Idlesound;
+		audio.PlayDelayed((float)2);
+	}
+
+	public virtual void Update()
+	{
+		// Controller.woodfall at or below 5 counts as a crash, checked every frame before the
+		// parking test.
+		if (Controller.woodfall <= 5)
+		{
+			isCrashed = true;
+		}
+		GameObject gameObject = GameObject.Find("parkingarea");
+		if (PlayerPrefs.GetString("PlayerCar") == "kipplader")
+		{
+			truckengin = GameObject.Find("kipplader");
+		}
+		else if (PlayerPrefs.GetString("PlayerCar") == "kipplader1")
+		{
+			truckengin = GameObject.Find("kipplader1");
+		}
+		else if (PlayerPrefs.GetString("PlayerCar") == "Logger")
+		{
+			truckengin = GameObject.Find("Truck");
+		}
+		if (Input.GetKey("space"))
+		{
+			int num = 30;
+			FrontLeftWheel.brakeTorque = (float)num;
+			FrontRightWheel.brakeTorque = (float)num;
+		}
+		else
+		{
+			FrontLeftWheel.brakeTorque = (float)0;
+			FrontRightWheel.brakeTorque = (float)0;
+		}
+		// Escape pauses during play; in any other state it leaves for the level menu. It records
+		// the pause moment in timer for the resume adjustment.
+		if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
+		{
+			if (gmstate == gamestate1.play)
+			{
+				isPaused = true;
+				audio.Pause();
+				timer = startTime;
+				transform.rigidbody.Sleep();
+			}
+			else
+			{
+				Application.LoadLevel("LevelsMenu");
+			}
+		}
+		// Drag grows with speed: at 25 units per second it is 0.1.
+		rigidbody.drag = rigidbody.velocity.magnitude / (float)250;
+		// Engine RPM is the mean of both front wheel rpms times the current gear ratio; with
+		// wheels at 50 and 70 rpm and ratio 4 it is 240.
+		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
+		ShiftGears();
+		// Pitch rises from 1 at idle to a cap of 2 when |EngineRPM| reaches MaxEngineRPM.
+		audio.pitch = (float)Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f;
+		if (audio.pitch > 2f)
+		{
+			audio.pitch = 2f;
+		}
+		// The truck counts as parked when its x and z are each within 0.8 units of the
+		// "parkingarea" object; y is ignored. Once set, levelCompleted stays true for this scene.
+		if (truckengin.transform.position.x <= gameObject.transform.position.x + 0.8f && truckengin.transform.position.x >= gameObject.transform.position.x - 0.8f && truckengin.transform.position.z <= gameObject.transform.position.z + 0.8f && truckengin.transform.position.z >= gameObject.transform.position.z - 0.8f)
+		{
+			levelCompleted = true;
+		}
+		if (Controller.start)
+		{
+			// Torque is negated and scaled by simplevaue, and divided by the gear ratio, so higher
+			// ratios give less torque per unit input.
+			FrontLeftWheel.motorTorque = -EngineTorque / GearRatio[CurrentGear] * simplevaue;
+			FrontRightWheel.motorTorque = -EngineTorque / GearRatio[CurrentGear] * simplevaue;
+			if (PlayerPrefs.GetString("TurnControl") == "steering")
+			{
+				dumpertuchsteering1 dumpertuchsteering;
+				((dumpertuchsteering1)(((dumpertuchsteering = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering, null)) ? null : dumpertuchsteering)).enabled = true;
+				FrontLeftWheel.steerAngle = (float)(10 * xAxis);
+				FrontRightWheel.steerAngle = (float)(10 * xAxis);
+			}
+			if (PlayerPrefs.GetString("TurnControl") == "accelometer")
+			{
+				dumpertuchsteering1 dumpertuchsteering2;
+				((dumpertuchsteering1)(((dumpertuchsteering2 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering2, null)) ? null : dumpertuchsteering2)).enabled = false;
+				FrontLeftWheel.steerAngle = (float)(15 * Input.acceleration.x);
+				FrontRightWheel.steerAngle = (float)(15 * Input.acceleration.x);
+			}
+			// While Controller.start is set this overwrites the space-key braking set earlier in
+			// the same frame.
+			FrontLeftWheel.brakeTorque = brakevaue;
+			FrontRightWheel.brakeTorque = brakevaue;
+		}
+		// First pass clears each tracker before this frame's touches mark the active ones again.
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(trackers);
+		try
+		{
+			while (enumerator.MoveNext())
+			{
+				object current = enumerator.Current;
+				object obj = current;
+				if (!(obj is dumperTouchTracker1))
+				{
+					obj = RuntimeServices.Coerce(obj, typeof(dumperTouchTracker1));
+				}
+				dumperTouchTracker1 tracker = (dumperTouchTracker1)obj;
+				tracker.Clean();
+				UnityRuntimeServices.Update(enumerator, tracker);
+			}
+		}
+		finally
+		{
+			IDisposable disposable = enumerator as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+		int num2 = 0;
+		Touch[] touches = Input.touches;
+		int length = touches.Length;
+		while (num2 < length)
+		{
+			// A finger with no tracker, or one set to null by EndTracking, starts a new tracker.
+			object obj2 = trackerLookup[touches[num2].fingerId];
+			object obj3 = obj2;
+			if (!(obj3 is dumperTouchTracker1))
+			{
+				obj3 = RuntimeServices.Coerce(obj3, typeof(dumperTouchTracker1));
+			}
+			dumperTouchTracker1 dumperTouchTracker = (dumperTouchTracker1)obj3;
+			if (dumperTouchTracker != null)
+			{
+				dumperTouchTracker.Update(touches[num2]);
+			}
+			else
+			{
+				dumperTouchTracker = BeginTracking(touches[num2]);
+			}
+			num2++;
+		}
+		// Trackers not touched this frame are collected first and ended afterwards, since
+		// EndTracking removes from trackers and the list cannot change while it is being
+		// enumerated.
+		ArrayList arrayList = new ArrayList();
+		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(trackers);
+		try
+		{
+			while (enumerator2.MoveNext())
+			{
+				object current2 = enumerator2.Current;
+				object obj4 = current2;
+				if (!(obj4 is dumperTouchTracker1))
+				{
+					obj4 = RuntimeServices.Coerce(obj4, typeof(dumperTouchTracker1));
+				}
+				dumperTouchTracker1 dumperTouchTracker2 = (dumperTouchTracker1)obj4;
+				if (!dumperTouchTracker2.isDirty)
+				{
+					arrayList.Add(dumperTouchTracker2);
+					UnityRuntimeServices.Update(enumerator2, dumperTouchTracker2);
+				}
+			}
+		}
+		finally
+		{
+			IDisposable disposable2 = enumerator2 as IDisposable;
+			if (disposable2 != null)
+			{
+				disposable2.Dispose();
+			}
+		}
+		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(arrayList);
+		try
+		{
+			while (enumerator3.MoveNext())
+			{
+				object current3 = enumerator3.Current;
+				object obj5 = current3;
+				if (!(obj5 is dumperTouchTracker1))
+				{
+					obj5 = RuntimeServices.Coerce(obj5, typeof(dumperTouchTracker1));
+				}
+				dumperTouchTracker1 dumperTouchTracker3 = (dumperTouchTracker1)obj5;
+				EndTracking(dumperTouchTracker3);
+				UnityRuntimeServices.Update(enumerator3, dumperTouchTracker3);
+			}
+		}
+		finally
+		{
+			IDisposable disposable3 = enumerator3 as IDisposable;
+			if (disposable3 != null)
+			{
+				disposable3.Dispose();
+			}
+		}
+	}
+
+	public virtual void OnCollisionEnter(Collision collision)
+	{
+		ContactPoint[] contacts = collision.contacts;
+		int i = 0;
+		int length = contacts.Length;
+		while (i < length)
+		{
+			if (contacts[i].otherCollider.tag.Equals("trafic"))
+			{
+				isCrashed = true;
+			}
+			i++;
+		}
+	}
+
+	/// <summary>
+	/// Registers a tracker in both the list and the fingerId lookup; both must stay in step for the
+	/// cleanup pass to end it.
+	/// </summary>
+	public virtual dumperTouchTracker1 BeginTracking(Touch touch)
+	{
+		dumperTouchTracker1 dumperTouchTracker = new dumperTouchTracker1(touch);
+		trackers.Add(dumperTouchTracker);
+		trackerLookup[touch.fingerId] = dumperTouchTracker;
+		return dumperTouchTracker;
+	}
+
+	public virtual void EndTracking(dumperTouchTracker1 tracker)
+	{
+		tracker.End();
+		trackers.Remove(tracker);
+		// The lookup entry is set to null rather than removed, so a reused fingerId begins a fresh
+		// tracker.
+		trackerLookup[tracker.fingerId] = null;
+	}
+
+	public virtual void OnGUI()
+	{
+		if (Controller.start)
+		{
+			showgui();
+			// Etimer is the remaining time by the same formula as the score.
+			Etimer = (int)(timeDuration - (double)startTime);
+		}
+	}
+
+	public virtual void showgui()
+	{
+		// In play state the controls are drawn and time scale restored to 1 every GUI pass, which
+		// undoes the freeze after Resume.
+		if (gmstate == gamestate1.play)
+		{
+			playstate();
+			Time.timeScale = (float)1;
+			dumpertuchsteering1 dumpertuchsteering;
+			((dumpertuchsteering1)(((dumpertuchsteering = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering, null)) ? null : dumpertuchsteering)).enabled = true;
+		}
+		// Success wins over the other dialogs only when not crashed or paused; it freezes time and
+		// physics and disables the touch steering component.
+		if (levelCompleted && !isCrashed && !isPaused)
+		{
+			Time.timeScale = (float)0;
+			transform.rigidbody.Sleep();
+			// Score is the remaining seconds: with timeDuration 160 and startTime 100 the score is
+			// 60. Pauses raise it, since timeDuration grows on resume.
+			score = (int)(timeDuration - (double)startTime);
+			// Only levels below index 9 save progress, and ScoreUpdate keeps this block to one run
+			// even though OnGUI calls it every event while the success dialog is up.
+			if (Application.loadedLevel < 9 && !ScoreUpdate)
+			{
+				PlayerPrefs.SetInt(Application.loadedLevelName, score);
+				// Unlocks the next level by writing key "LockedLevel" plus the next index, with
+				// that index as its value; completing level 3 writes LockedLevel4 = 4.
+				PlayerPrefs.SetInt(RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1), Application.loadedLevel + 1);
+				// Adds the remaining Controller.woodfall count to the saved coin total, once per
+				// completion because of ScoreUpdate.
+				PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") + Controller.woodfall);
+				PlayerPrefs.Save();
+				ScoreUpdate = true;
+			}
+			dumpertuchsteering1 dumpertuchsteering2;
+			((dumpertuchsteering1)(((dumpertuchsteering2 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering2, null)) ? null : dumpertuchsteering2)).enabled = false;
+			gmstate = gamestate1.nonplay;
+			ShowDialog(Dialogs1.Success);
+			audio.Pause();
+		}
+		else if (isCrashed && !isPaused && !levelCompleted)
+		{
+			rigidbody.Sleep();
+			Time.timeScale = 0;
+			dumpertuchsteering1 dumpertuchsteering3;
+			((dumpertuchsteering1)(((dumpertuchsteering3 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering3, null)) ? null : dumpertuchsteering3)).enabled = false;
+			gmstate = gamestate1.nonplay;
+			ShowDialog(Dialogs1.Crashed);
+		}
+		// startTime is recomputed every GUI pass as seconds since level load minus 6, so the first
+		// 6 seconds are not counted; it goes negative until then. Resume adds the paused span to
+		// timeDuration instead of resetting this clock.
+		startTime = (int)(Time.timeSinceLevelLoad - (float)6);
+		if (Controller.start)
+		{
+			if (!(startTime >= timeDuration))
+			{
+				labels.font = (Font)Resources.Load("Courier");
+				if (!isCrashed && !isPaused && !levelCompleted)
+				{
+					GUI.Box(new Rect((float)0.06f * (float)w, (float)0.14f * (float)h, (float)200, (float)40), RuntimeServices.op_Addition(string.Empty, Controller.woodfall), labels);
+				}
+			}
+			else
+			{
+				timeOver = true;
+			}
+		}
+		// Time over shows even after success, since it checks only isCrashed.
+		if (timeOver && !isCrashed)
+		{
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			dumpertuchsteering1 dumpertuchsteering4;
+			((dumpertuchsteering1)(((dumpertuchsteering4 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering4, null)) ? null : dumpertuchsteering4)).enabled = false;
+			gmstate = gamestate1.nonplay;
+			ShowDialog(Dialogs1.TimeOver);
+			audio.Pause();
+		}
+		// Pause is shown only while neither time is over nor crashed. The ispauseads flag makes
+		// the audio pause here happen once per scene load.
+		if (isPaused && !timeOver && !isCrashed)
+		{
+			transform.rigidbody.Sleep();
+			Time.timeScale = (float)0;
+			dumpertuchsteering1 dumpertuchsteering5;
+			((dumpertuchsteering1)(((dumpertuchsteering5 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering5, null)) ? null : dumpertuchsteering5)).enabled = false;
+			gmstate = gamestate1.nonplay;
+			ShowDialog(Dialogs1.Paused);
+			if (ispauseads)
+			{
+				audio.Pause();
+				ispauseads = false;
+			}
+		}
+	}
+
+	public virtual void playstate()
+	{
+		if (!audio.isPlaying)
+		{
+			audio.Play();
+		}
+		if (ForwardButtonPressed)
+		{
+			GUI.DrawTexture(btnForwardRect1, ForwardButtonActiveText);
+		}
+		else
+		{
+			GUI.DrawTexture(btnForwardRect, ForwardButtonNormalText);
+		}
+		if (isParkingGear)
+		{
+			GUI.DrawTexture(tglbtnParkingRect, ParkingToggleBtn);
+		}
+		else
+		{
+			GUI.DrawTexture(tglbtnParkingRect, ReverseToggleBtn);
+		}
+		if (BrakeButtonPressed)
+		{
+			GUI.DrawTexture(btnBrakeRect1, BrakeButtonActiveText);
+		}
+		else
+		{
+			GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
+		}
+		GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.02f, (float)Screen.width * 0.15f, (float)Screen.height * 0.14f), TimerBackground);
+		GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.12f, (float)Screen.width * 0.13f, (float)Screen.height * 0.1f), CoinBG);
+		if (GUI.Button(pauseRect, string.Empty, PausedButtonStyle))
+		{
+			isPaused = true;
+			audio.Pause();
+			timer = startTime;
+			transform.rigidbody.Sleep();
+		}
+		if (GUI.Button(HaronRect, string.Empty, HaronButtonStyle))
+		{
+			audio.PlayOneShot(Haronsound);
+		}
+		GUI.skin = mainskin;
+	}
+
+	public virtual void ShowDialog(Dialogs1 dialog)
+	{
+		if (dialog == Dialogs1.Success)
+		{
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), TitleTexture);
+			// Button height uses GetWidth, so buttons keep their width-based size on any aspect
+			// ratio.
+			if (GUI.Button(new Rect((float)GetWidth((float)540), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel("MainMenu");
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)90), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, NextButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevel + 1);
+			}
+			GUI.EndGroup();
+		}
+		else if (dialog == Dialogs1.Crashed)
+		{
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), levelfailedtxture);
+			if (GUI.Button(new Rect((float)GetWidth((float)150), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+				// This runs after the scene load has been requested; the new scene's Start also
+				// clears isCrashed.
+				isCrashed = false;
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)450), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel("MainMenu");
+			}
+			GUI.EndGroup();
+		}
+		else if (dialog == Dialogs1.TimeOver)
+		{
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), levelfailedtxture);
+			if (GUI.Button(new Rect((float)GetWidth((float)150), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)450), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel("MainMenu");
+			}
+			GUI.EndGroup();
+		}
+		else if (dialog == Dialogs1.Paused)
+		{
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), LevelPausedTexture);
+			if (GUI.Button(new Rect((float)GetWidth((float)90), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, ResumeButtonStyle))
+			{
+				isPaused = false;
+				gmstate = gamestate1.play;
+				// Extends the time limit by the time spent paused: timer holds startTime captured
+				// at pause, so pausing at startTime 40 and resuming at timeSinceLevelLoad 55 adds
+				// 15 seconds to timeDuration.
+				timeDuration += (double)(Time.timeSinceLevelLoad - (float)timer);
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			if (GUI.Button(new Rect((float)GetWidth((float)540), (float)GetHeight((float)195), (float)GetWidth((float)167), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel("MainMenu");
+			}
+			GUI.EndGroup();
+		}
+	}
+
+	public virtual void ShiftGears()
+	{
+		// Upshift picks the lowest gear whose ratio keeps the left wheel below MaxEngineRPM; if
+		// none does, the gear stays as is.
+		if (EngineRPM >= MaxEngineRPM)
+		{
+			int currentGear = CurrentGear;
+			int i = 0;
+			int length = GearRatio.Length;
+			while (i < length)
+			{
+				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
+				{
+					currentGear = i;
+					break;
+				}
+				i++;
+			}
+			CurrentGear = currentGear;
+		}
+		// Downshift picks the highest gear whose ratio keeps the left wheel above MinEngineRPM; if
+		// none does, the gear stays.
+		if (EngineRPM <= MinEngineRPM)
+		{
+			int currentGear2 = CurrentGear;
+			int j = GearRatio.Length - 1;
+			while (j >= 0)
+			{
+				if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
+				{
+					currentGear2 = j;
+					break;
+				}
+				j--;
+			}
+			CurrentGear = currentGear2;
+		}
+	}
+
+	/// <summary>
+	/// Scales a y value given on a 480-high layout to the real screen; at 960 pixels high, 240 maps
+	/// to 480. The result is truncated to an int.
+	/// </summary>
+	public virtual int GetHeight(float value)
+	{
+		float num = value * (float)100 / (float)480;
+		float num2 = (float)Screen.height * num;
+		return (int)(num2 / (float)100);
+	}
+
+	/// <summary>
+	/// Scales an x value given on an 800-wide layout to the real screen; at 1600 pixels wide, 730
+	/// maps to 1460.
+	/// </summary>
+	public virtual int GetWidth(float value)
+	{
+		float num = value * (float)100 / (float)800;
+		float num2 = (float)Screen.width * num;
+		return (int)(num2 / (float)100);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
