@@ -246,6 +246,11 @@ public class dumperscript : MonoBehaviour
             isCrashed = true;
         }
         GameObject TrailerArea = GameObject.Find("parkingarea");
+        // The truck is parked when its x and z are each within 0.8 units of "parkingarea".
+        if (transform.position.x <= TrailerArea.transform.position.x + 0.8f && transform.position.x >= TrailerArea.transform.position.x - 0.8f && transform.position.z <= TrailerArea.transform.position.z + 0.8f && transform.position.z >= TrailerArea.transform.position.z - 0.8f)
+        {
+            levelCompleted = true;
+        }
 
         int brakeV;
         if (Input.GetKey("space"))
@@ -423,6 +428,7 @@ public class dumperscript : MonoBehaviour
             {
                 Time.timeScale = 0;
                 transform.rigidbody.Sleep();
+                score = (int)(timeDuration - startTime);
                 // The ScoreUpdate flag makes the progress and coins save only once, even though
                 // this branch runs on every GUI pass. Only levels with an index below 9 save
                 // progress or unlock the next level.
@@ -436,9 +442,6 @@ public class dumperscript : MonoBehaviour
                     PlayerPrefs.Save();
                     ScoreUpdate = true;
                 }
-                // Recorded after the save above, so the first value saved for the level comes from
-                // before this assignment.
-                score = (int)(timeDuration - startTime);
                 ((dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering))).enabled = false;
                 gmstate = gamestate.nonplay;
                 if (isDeathAds)

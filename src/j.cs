@@ -156,6 +156,7 @@ public class j : MonoBehaviour
 
     public virtual void OnGUI()
     {
+        crancontrolls();
     }
 
     /// <summary>
