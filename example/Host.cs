@@ -126,10 +126,10 @@ public class Host
 		string name = path.StartsWith("\"") ? path.Substring(1, Math.Max(path.IndexOf('"', 1) - 1, 0)) : path.Split('.')[0];
 		string tail = path.Substring(Math.Min(path.Length, name.Length + (path.StartsWith("\"") ? 2 : 0))).TrimStart('.');
 		Queue<string> members = new Queue<string>(tail.Split('.', StringSplitOptions.RemoveEmptyEntries));
-		Type type = Engine.Objects.Any(o => o.name == name.Split('/')[0]) ? null : new[] { typeof(PlayerCar_Script), typeof(GameObject) }
-			.SelectMany(t => t.Assembly.GetTypes()).FirstOrDefault(t => t.Name == name);
+		Type type = new[] { typeof(PlayerCar_Script), typeof(GameObject) }.SelectMany(t => t.Assembly.GetTypes()).FirstOrDefault(t => t.Name == name);
 		object value = null;
-		if (type == null)
+		// An object of that name goes first, unless the member is the class's (an object "Controller" and Controller.start).
+		if (type == null || Engine.Objects.Any(o => o.name == name.Split('/')[0]) && (members.Count == 0 || type.GetMember(members.Peek(), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Length == 0))
 		{
 			GameObject g = Find(name, false);
 			if (!g) return;

@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		public static void Flush()
 		{
-			if (repeats > 0) Console.WriteLine("  (the line above " + repeats + " more times)");
+			if (repeats > 0) Console.WriteLine("  (repeated " + repeats + " more times)");
 			repeats = 0;
 			lastLog = null;
 		}
