@@ -154,8 +154,8 @@ public class Host
 	static string Show(object value)
 	{
 		if (value is UnityEngine.Object o) return o ? o.name : "null";
-		if (value is float f) return Math.Round(f, 4).ToString(CultureInfo.InvariantCulture);
-		if (value is double d) return Math.Round(d, 4).ToString(CultureInfo.InvariantCulture);
+		if (value is float f) return (Math.Round(f, 4) + 0).ToString(CultureInfo.InvariantCulture);
+		if (value is double d) return (Math.Round(d, 4) + 0).ToString(CultureInfo.InvariantCulture);
 		if (value is IEnumerable e && !(value is string)) return string.Join(", ", e.Cast<object>().Select(Show));
 		return value == null ? "null" : value.ToString();
 	}
