@@ -300,3 +300,120 @@ public class CraneJobs
 		Assert.Equal("(-3.8593, 0.5, 2)", s.Get("Crate.transform.position"));
 	}
 }
+
+public class TruckJobs
+{
+	/// <summary>A truck level past its 6-second intro, steered by touch.</summary>
+	static Session Driving(string scene)
+	{
+		Session s = new Session();
+		s.Do("pref TurnControl steering", "load " + scene, "frames 301");
+		return s;
+	}
+
+	[Fact]
+	public void Dumper_drives_after_the_intro()
+	{
+		Session s = new Session();
+		s.Do("pref TurnControl steering", "load Dumper", "key space", "frames 1", "unkey space");
+		Assert.Equal("30", s.Get("Dumper/FrontLeftWheel.WheelCollider.brakeTorque"));
+		Assert.DoesNotContain("accelerator", s.Screen());
+		s.Do("frames 300");
+		Assert.Contains("Button 620,300 80x35 horn", s.Screen());
+		s.Do("touch 0 760 400", "touch 1 100 100", "frames 2");
+		Assert.Equal("-11.25", s.Get("Dumper/FrontLeftWheel.WheelCollider.motorTorque"));
+		Assert.Equal("-5", s.Get("Dumper/FrontLeftWheel.WheelCollider.steerAngle"));
+		s.Do("lift 0", "lift 1", "pref TurnControl accelometer", "tilt 0.5", "frames 2");
+		Assert.Equal("7.5", s.Get("Dumper/FrontLeftWheel.WheelCollider.steerAngle"));
+		Assert.Equal("0", s.Get("dumperscript.simplevaue"));
+		s.Do("click 650 315", "frames 1");
+		Assert.Equal("Car Horn", s.Get("Dumper.AudioSource.lastOneShot"));
+	}
+
+	[Fact]
+	public void Falling_logs_lower_the_count_until_the_load_is_lost()
+	{
+		Session s = Driving("Dumper");
+		s.Do("hit Log1 Ground", "frames 11");
+		Assert.Equal("7", s.Get("Controller.woodfall"));
+		Assert.Contains("Box 48,67.2 200x40 - \"7\"", s.Screen());
+		s.Do("hit Log2 Ground", "hit Log3 Ground", "frames 12");
+		Assert.Contains("Texture 0,0 800x480 failed-frame", s.Screen());
+		s = Driving("Dumper");
+		s.Do("hit Dumper TrafficCar", "frames 1");
+		Assert.Contains("Texture 0,0 800x480 failed-frame", s.Screen());
+	}
+
+	[Fact]
+	public void Parking_the_dumper_completes_the_level()
+	{
+		Session s = Driving("Dumper");
+		s.Do("hit Log1 Ground", "frames 11", "move Dumper 0.5 0.5 50.7", "frames 2");
+		Assert.Contains("Texture 0,0 800x480 level-cmplted-frame", s.Screen());
+		string prefs = s.Do("prefs");
+		Assert.Contains("Dumper = 160", prefs);
+		Assert.Contains("LockedLevel4 = 4", prefs);
+		Assert.Contains("TOTALCOINS = 7", prefs);
+		Assert.Contains("-- scene Logger --", s.Do("click 150 300", "frames 1"));
+	}
+
+	[Fact]
+	public void Dumper_pauses_resumes_restarts_leaves_and_runs_out_of_time()
+	{
+		Session s = Driving("Dumper");
+		s.Do("click 760 30", "frames 2");
+		Assert.Contains("Texture 0,0 800x480 pause-menu-frame", s.Screen());
+		s.Do("click 150 300", "frames 2");
+		Assert.True(s.Number("Dumper.dumperscript.timeDuration") > 166);
+		Assert.DoesNotContain("pause-menu-frame", s.Screen());
+		s.Do("key escape", "frames 2", "unkey escape");
+		Assert.Contains("-- scene Dumper --", s.Do("click 400 300", "frames 1"));
+		s = Driving("Dumper");
+		s.Do("click 760 30", "frames 2");
+		Assert.Contains("-- scene MainMenu --", s.Do("click 600 300", "frames 1"));
+		s = Driving("Dumper");
+		s.Do("frames 8000");
+		Assert.Equal("True", s.Get("Dumper.dumperscript.timeOver"));
+		Assert.Contains("Texture 0,0 800x480 failed-frame", s.Screen());
+	}
+
+	[Fact]
+	public void Logger_drives_and_PlayerCar_picks_the_truck_that_must_park()
+	{
+		Session s = Driving("Logger");
+		s.Do("touch 0 760 400", "touch 1 300 100", "frames 2");
+		Assert.Equal("11.25", s.Get("Truck/FrontLeftWheel.WheelCollider.motorTorque"));
+		Assert.Equal("5", s.Get("Truck/FrontLeftWheel.WheelCollider.steerAngle"));
+		s.Do("lift 0", "touch 2 700 250", "frames 1", "lift 2", "frames 1");
+		Assert.Equal("False", s.Get("dumperscript1.isParkingGear"));
+		Assert.Contains("reverse", s.Screen());
+		s = Driving("Logger");
+		s.Do("pref PlayerCar kipplader", "move Truck 0 0.5 50", "frames 1");
+		Assert.Equal("False", s.Get("Truck.dumperscript1.levelCompleted"));
+		s.Do("move kipplader 0 0.5 50", "frames 1");
+		Assert.Equal("True", s.Get("Truck.dumperscript1.levelCompleted"));
+	}
+
+	[Fact]
+	public void Logger_parks_crashes_pauses_and_runs_out_of_time()
+	{
+		Session s = Driving("Logger");
+		s.Do("pref PlayerCar Logger", "move Truck 0 0.5 50", "frames 2");
+		Assert.Contains("Texture 0,0 800x480 level-cmplted-frame", s.Screen());
+		string prefs = s.Do("prefs");
+		Assert.Contains("LockedLevel5 = 5", prefs);
+		Assert.Contains("Logger = 160", prefs);
+		Assert.Contains("TOTALCOINS = 8", prefs);
+		s = Driving("Logger");
+		s.Do("hit Truck TrafficCar", "frames 1");
+		Assert.Contains("failed-frame", s.Screen());
+		s = Driving("Logger");
+		s.Do("hit Log1 Ground", "hit Log2 Ground", "hit Log3 Ground", "frames 12");
+		Assert.Contains("failed-frame", s.Screen());
+		s = Driving("Logger");
+		s.Do("key escape", "frames 2", "unkey escape");
+		Assert.Contains("pause-menu-frame", s.Screen());
+		s.Do("click 150 300", "frames 2", "frames 9000");
+		Assert.Equal("True", s.Get("Truck.dumperscript1.timeOver"));
+	}
+}
