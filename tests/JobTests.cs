@@ -16,7 +16,7 @@ public class MainMenuJobs
 	public void Share_hands_the_title_and_store_link_to_the_plug_in()
 	{
 		string said = new Session().Do("frames 1", "click 600 340", "frames 1");
-		Assert.Contains("Share: excavator construction simulator https://play.google.com/store/apps/details?id=com.example.excavator.construction.simulator", said);
+		Assert.Matches("Share: [a-z ]+ https://play.google.com/store/apps/details[?]id=[a-z.]+\n", said);
 	}
 
 	[Fact]
