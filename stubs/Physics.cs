@@ -40,8 +40,7 @@ namespace UnityEngine
 	{
 		public Vector3 centerOfMass, velocity;
 		public float drag;
-		public bool sleeping;
-		public void Sleep() { sleeping = true; }
+		public void Sleep() { }
 	}
 
 	public class ConfigurableJoint : Component { }
@@ -104,7 +103,7 @@ namespace UnityEngine
 	/// <summary>A perspective camera of 60 degrees looking along its forward axis.</summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f;
+		const float fieldOfView = 60, nearClipPlane = 0.3f;
 
 		public static Camera main
 		{
