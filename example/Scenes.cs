@@ -51,9 +51,9 @@ public static class Scenes
 	}
 
 	/// <summary>A vehicle's body: collider, rigidbody, engine sound and two front wheels.</summary>
-	static GameObject Body(string name, float x, float z, out WheelCollider left, out WheelCollider right)
+	static GameObject Body(string name, out WheelCollider left, out WheelCollider right)
 	{
-		GameObject g = Zone(name, "Untagged", x, 0.5f, z);
+		GameObject g = Zone(name, "Untagged", 0, 0.5f, 0);
 		g.AddComponent<Rigidbody>();
 		g.AddComponent<AudioSource>();
 		left = Wheel("FrontLeftWheel", -1, g);
@@ -63,7 +63,7 @@ public static class Scenes
 
 	static GameObject Tractor(string name)
 	{
-		GameObject g = Body(name, 0, 0, out WheelCollider left, out WheelCollider right);
+		GameObject g = Body(name, out WheelCollider left, out WheelCollider right);
 		PlayerCar_Script car = g.AddComponent<PlayerCar_Script>();
 		car.FrontLeftWheel = left;
 		car.FrontRightWheel = right;
@@ -141,10 +141,10 @@ public static class Scenes
 	}
 
 	/// <summary>A log truck: the truck, its intro Controller, eight logs, the parking area and a car.</summary>
-	static GameObject Truck(string name)
+	static GameObject Truck(string name, out WheelCollider left, out WheelCollider right)
 	{
 		Ground();
-		GameObject truck = Body(name, 0, 0, out WheelCollider left, out WheelCollider right);
+		GameObject truck = Body(name, out left, out right);
 		Obj("Controller", 0, 0, 0).AddComponent<Controller>();
 		for (int i = 1; i <= 8; i++) Zone("Log" + i, "Untagged", (i % 2) - 0.5f, 2, i - 4.5f, truck).AddComponent<woodcollision1>();
 		Obj("parkingarea", 0, 0, 50);
@@ -154,10 +154,10 @@ public static class Scenes
 
 	static void Dumper()
 	{
-		GameObject truck = Truck("Dumper");
+		GameObject truck = Truck("Dumper", out WheelCollider left, out WheelCollider right);
 		dumperscript script = truck.AddComponent<dumperscript>();
-		script.FrontLeftWheel = truck.transform.FindChild("FrontLeftWheel").GetComponent<WheelCollider>();
-		script.FrontRightWheel = truck.transform.FindChild("FrontRightWheel").GetComponent<WheelCollider>();
+		script.FrontLeftWheel = left;
+		script.FrontRightWheel = right;
 		script.GearRatio = new float[] { 4, 2, 1 };
 		script.Idlesound = (AudioClip)Resources.Load("EngineIdle");
 		truck.AddComponent<dumpertuchsteering>();
@@ -165,10 +165,10 @@ public static class Scenes
 
 	static void Logger()
 	{
-		GameObject truck = Truck("Truck");
+		GameObject truck = Truck("Truck", out WheelCollider left, out WheelCollider right);
 		dumperscript1 script = truck.AddComponent<dumperscript1>();
-		script.FrontLeftWheel = truck.transform.FindChild("FrontLeftWheel").GetComponent<WheelCollider>();
-		script.FrontRightWheel = truck.transform.FindChild("FrontRightWheel").GetComponent<WheelCollider>();
+		script.FrontLeftWheel = left;
+		script.FrontRightWheel = right;
 		script.GearRatio = new float[] { 4, 2, 1 };
 		script.Idlesound = (AudioClip)Resources.Load("EngineIdle");
 		script.truckengin = truck;
