@@ -20,7 +20,7 @@ public class TouchMove : UnityEngine.MonoBehaviour
 			{
 				if (((touch.phase == UnityEngine.TouchPhase.Began) || (touch.phase == UnityEngine.TouchPhase.Moved)))
 				{
-					float dist = UnityEngine.Camera.main.transform.InverseTransformPoint(@object.transform.position).z;
+					float dist = UnityEngine.Camera.main.transform.InverseTransformPoint(hit.point).z;
 					@object.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(touch.position.x, touch.position.y, (dist - 0.5f)));
 				}
 			}

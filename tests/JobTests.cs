@@ -1,4 +1,5 @@
 using Xunit;
+using UnityEngine;
 
 /// <summary>One test a job of ../shared/JOBS.md, played through the start program.</summary>
 public class MainMenuJobs
@@ -294,8 +295,14 @@ public class CraneJobs
 	public void A_touch_drags_objects_under_the_finger()
 	{
 		Session s = new Session("Crane");
-		s.Do("frames 1", "touch 0 600 100", "frames 1", "lift 0", "frames 1");
-		Assert.Equal("(0.5666, 3.2569, 3.6324)", s.Get("Marker.transform.position"));
+		s.Do("frames 1");
+		for (int i = 0; i <= 30; i++) s.Do("touch 0 " + (600 + 4 * i) + " " + (100 + i), "frames 1");
+		s.Do("lift 0", "frames 1");
+		// Still under the finger (720, 130 typed), in front of the camera and above the ground.
+		Vector3 marker = GameObject.Find("Marker").transform.position;
+		float depth = Camera.main.transform.InverseTransformPoint(marker).z;
+		Assert.True(depth > 0 && marker.y > 0 && marker.y < 0.5f, marker.ToString());
+		Assert.True((Camera.main.ScreenToWorldPoint(new Vector3(720, Screen.height - 130, depth)) - marker).magnitude < 0.001f);
 		s.Do("touch 1 400 240", "frames 1", "touch 1 405 240", "frames 1", "touch 1 600 240", "frames 1");
 		Assert.Equal("(-3.8593, 0.5, 2)", s.Get("Crate.transform.position"));
 	}
