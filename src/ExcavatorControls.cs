@@ -73,30 +73,31 @@ public class ExcavatorControls : MonoBehaviour {
 	/// </summary>
 	public void Update () {
 		// With a float second argument, Rotate takes the vector as the axis and the float as the
-		// angle in degrees. A negated vector turns the other way.
+		// angle in degrees. A negated vector turns the other way. The angle is degrees a second
+		// times the frame's time, so a part turns as fast at any frame rate.
 		if(Input.GetKey ("l"))
-			CAB.transform.Rotate(-new Vector3(0, .5f, 0) * Time.deltaTime, 1f);
+			CAB.transform.Rotate(-new Vector3(0, .5f, 0), 50f * Time.deltaTime);
 		
 		if(Input.GetKey ("r"))
-			CAB.transform.Rotate(new Vector3(0, .5f, 0) * Time.deltaTime, 1f);
+			CAB.transform.Rotate(new Vector3(0, .5f, 0), 50f * Time.deltaTime);
 		
 		if(Input.GetKey ("u") && ISboomup)
-			Boom.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			Boom.transform.Rotate(-new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 		
 		if(Input.GetKey ("d") && ISboomdown)
-			Boom.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			Boom.transform.Rotate(new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 		
 		if(Input.GetKey ("y") && ISArmdown)
-			ARM.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			ARM.transform.Rotate(new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 		
 		if(Input.GetKey ("t") && ISArmup)
-			ARM.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			ARM.transform.Rotate(-new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 		
 		if(Input.GetKey ("n") && ISBucketup)
-			Bucket.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 1f);
+			Bucket.transform.Rotate(-new Vector3(.5f, 0, 0), 50f * Time.deltaTime);
 		
 		if(Input.GetKey ("m") && ISBucketdown)
-			Bucket.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 1f);
+			Bucket.transform.Rotate(new Vector3(.5f, 0, 0), 50f * Time.deltaTime);
 	}
 
 	/// <summary>
@@ -116,22 +117,22 @@ public class ExcavatorControls : MonoBehaviour {
 	{
 		//++++++++++++++ BOOm+++++++++++++++++
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.10f,Screen.height * 0.65f,Screen.width * 0.12f,Screen.height * 0.13f), "",BoomupTexture) && ISboomup) {
-			Boom.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			Boom.transform.Rotate(-new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 			// Each call starts another overlapping copy of the clip while the button is held. It
 			// needs an AudioSource on this GameObject.
 			audio.PlayOneShot(liftersound);
 		}
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.10f,Screen.height * 0.79f,Screen.width * 0.12f,Screen.height * 0.13f), "",BoomdownTexture) && ISboomdown) {
-			Boom.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			Boom.transform.Rotate(new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		//+++++++++++++++++ EXCAVATOR ROTATION ++++++++++++++++++
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.020f,Screen.height * 0.70f,Screen.width * 0.07f,Screen.height * 0.14f),"",CapleftTexture)) {
-			CAB.transform.Rotate(-new Vector3(0, .5f, 0) * Time.deltaTime, 1f);
+			CAB.transform.Rotate(-new Vector3(0, .5f, 0), 50f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.230f,Screen.height * 0.70f,Screen.width * 0.07f,Screen.height * 0.14f),"",CapRightTexture)) {
-			CAB.transform.Rotate(new Vector3(0, .5f, 0) * Time.deltaTime, 1f);
+			CAB.transform.Rotate(new Vector3(0, .5f, 0), 50f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		//+++++++++++++++ ARM ++++++++++++++++++++
@@ -139,21 +140,21 @@ public class ExcavatorControls : MonoBehaviour {
 		// The 0.27-high background spans both stacked buttons. It is drawn first so the buttons
 		// render on top.
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.870f,Screen.height * 0.65f,Screen.width * 0.12f,Screen.height * 0.13f), "",ArmUpTextur)  && ISArmup) {
-			ARM.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			ARM.transform.Rotate(-new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.870f,Screen.height * 0.79f,Screen.width * 0.12f,Screen.height * 0.13f), "",ArmDownTexture)  && ISArmdown)	{
-			ARM.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 0.5f);
+			ARM.transform.Rotate(new Vector3(.5f, 0, 0), 25f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		//+++++++++++++++ Bucket++++++++++++++++++
 		GUI.DrawTexture (new Rect(Screen.width * 0.730f ,Screen.height * 0.65f,Screen.width * 0.12f,Screen.height * 0.27f),rightbg);
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.730f,Screen.height * 0.65f,Screen.width * 0.12f,Screen.height * 0.13f), "",BucketupTexture)  && ISBucketup){
-			Bucket.transform.Rotate(-new Vector3(.5f, 0, 0) * Time.deltaTime, 1f);
+			Bucket.transform.Rotate(-new Vector3(.5f, 0, 0), 50f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 		if(GUI.RepeatButton(new Rect(Screen.width * 0.730f,Screen.height * 0.79f,Screen.width * 0.12f,Screen.height * 0.13f), "",BucketdownTexture)  && ISBucketdown) {
-			Bucket.transform.Rotate(new Vector3(.5f, 0, 0) * Time.deltaTime, 1f);
+			Bucket.transform.Rotate(new Vector3(.5f, 0, 0), 50f * Time.deltaTime);
 			audio.PlayOneShot(liftersound);
 		}
 	}

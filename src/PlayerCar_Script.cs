@@ -140,6 +140,7 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		isCrashed = false; 
 		
 		isParkingGear = true;
+		EngineTorque = 50.0F;
 		
 		ISControlls = false;
 		
@@ -286,8 +287,9 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		// example, 50 / 2 * 1 gives 25 on each front wheel.
 		this.FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
         this.FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-        this.FrontLeftWheel.brakeTorque = brakevaue;
-        this.FrontRightWheel.brakeTorque = brakevaue;
+        // The stronger of the space key's brake, set above, and the brake pedal's.
+        this.FrontLeftWheel.brakeTorque = UnityEngine.Mathf.Max(this.FrontLeftWheel.brakeTorque, brakevaue);
+        this.FrontRightWheel.brakeTorque = UnityEngine.Mathf.Max(this.FrontRightWheel.brakeTorque, brakevaue);
         // The steer angle is 10 degrees per unit of xAxis, the same on both front wheels.
         this.FrontLeftWheel.steerAngle = 10 * xAxis;
         this.FrontRightWheel.steerAngle = 10 * xAxis;
@@ -510,11 +512,12 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		
 		if(isParkingGear)
 		{
+		   // Forward has the full torque, and reverse, below, a lower one.
+		   EngineTorque = 50.0F;
 		   UnityEngine.GUI.DrawTexture(tglbtnParkingRect,ParkingToggleBtn);
 		}
 		else
 		{
-			// EngineTorque is static, and Start does not reset it.
 			EngineTorque = 30;
 			UnityEngine.GUI.DrawTexture(tglbtnParkingRect,ReverseToggleBtn);
 		}
@@ -597,9 +600,9 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 				this.GetComponent<UnityEngine.AudioSource>().PlayDelayed(2.0F);
 				gmstate = egamestate.play;
 				// Time.timeScale stays at 1 while paused, so the level clock keeps running. The
-				// pause length is added back to the duration instead. Paused at 40 and resumed at
-				// 52.3, the limit grows by 12.3 seconds.
-				timeDuration += UnityEngine.Time.timeSinceLevelLoad - timer;
+				// pause length, on startTime's own clock, is added back to the duration instead.
+				// Paused at startTime 41 and resumed at 52.3 (startTime 53), the limit grows by 12.
+				timeDuration += (int)(UnityEngine.Time.timeSinceLevelLoad + 1) - timer;
 			}
 			if(UnityEngine.GUI.Button(new UnityEngine.Rect(GetWidth(285),GetHeight(220),GetWidth(240),GetHeight(115)),string.Empty,RestartButtonStyle))
 				UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevelName);

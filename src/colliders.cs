@@ -16,8 +16,8 @@ public class colliders : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// One second after each ground contact, this marks the car as crashed, sets ISAdd and plays
-	/// the glass sound.
+	/// One second after a collision with the ground, this marks the car as crashed, sets ISAdd and
+	/// plays the glass sound, once however many of the collision's contact points touch the ground.
 	/// </summary>
 	public IEnumerator OnCollisionEnter(UnityEngine.Collision collision)
 	{
@@ -31,6 +31,7 @@ public class colliders : UnityEngine.MonoBehaviour
 				UnityEngine.PlayerPrefs.Save();
 				PlayerCar_Script.isCrashed = true;
 				this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(diconnectbodysounds);
+				yield break;
 			}
 		}
 	}

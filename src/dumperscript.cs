@@ -321,10 +321,10 @@ public class dumperscript : MonoBehaviour
             }
            
             #endregion
-            // While Controller.start is true, this replaces the brake value set from the space key
-            // earlier in the same frame.
-            FrontLeftWheel.brakeTorque = brakevaue;
-            FrontRightWheel.brakeTorque = brakevaue;
+            // While Controller.start is true, the brake pedal's value stands unless the space key's
+            // brake, set earlier in the same frame, is stronger.
+            FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
+            FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
         }
         int touchCount = Input.touchCount;
         // Clean runs on every tracker before the touches are processed. Any tracker whose finger
@@ -619,8 +619,8 @@ public class dumperscript : MonoBehaviour
                 isPaused = false;
                 gmstate = gamestate.play;
                 // Extends the time limit by the time elapsed since the value was stored at pause,
-                // so the paused span does not count against the player.
-                timeDuration += Time.timeSinceLevelLoad - timer;
+                // on startTime's own clock, so the paused span does not count against the player.
+                timeDuration += (int)(Time.timeSinceLevelLoad - 6) - timer;
             }
 
             if (GUI.Button(new Rect(GetWidth(315), GetHeight(195), GetWidth(180), GetWidth(180)), "", RestartButtonStyle))

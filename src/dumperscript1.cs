@@ -360,10 +360,10 @@ public class dumperscript1 : MonoBehaviour
 				FrontLeftWheel.steerAngle = (float)(15 * Input.acceleration.x);
 				FrontRightWheel.steerAngle = (float)(15 * Input.acceleration.x);
 			}
-			// While Controller.start is set this overwrites the space-key braking set earlier in
-			// the same frame.
-			FrontLeftWheel.brakeTorque = brakevaue;
-			FrontRightWheel.brakeTorque = brakevaue;
+			// While Controller.start is set the brake pedal's value stands unless the space-key
+			// braking, set earlier in the same frame, is stronger.
+			FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
+			FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
 		}
 		// First pass clears each tracker before this frame's touches mark the active ones again.
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(trackers);
@@ -534,7 +534,7 @@ public class dumperscript1 : MonoBehaviour
 			Time.timeScale = (float)0;
 			transform.rigidbody.Sleep();
 			// Score is the remaining seconds: with timeDuration 160 and startTime 100 the score is
-			// 60. Pauses raise it, since timeDuration grows on resume.
+			// 60.
 			score = (int)(timeDuration - (double)startTime);
 			// Only levels below index 9 save progress, and ScoreUpdate keeps this block to one run
 			// even though OnGUI calls it every event while the success dialog is up.
@@ -720,10 +720,10 @@ public class dumperscript1 : MonoBehaviour
 			{
 				isPaused = false;
 				gmstate = gamestate1.play;
-				// Extends the time limit by the time spent paused: timer holds startTime captured
-				// at pause, so pausing at startTime 40 and resuming at timeSinceLevelLoad 55 adds
-				// 15 seconds to timeDuration.
-				timeDuration += (double)(Time.timeSinceLevelLoad - (float)timer);
+				// Extends the time limit by the time spent paused, on startTime's own clock: timer
+				// holds startTime captured at pause, so pausing at startTime 40 and resuming at
+				// timeSinceLevelLoad 55 (startTime 49) adds 9 seconds to timeDuration.
+				timeDuration += (double)((int)(Time.timeSinceLevelLoad - (float)6) - timer);
 			}
 			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
 			{

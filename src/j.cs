@@ -32,10 +32,10 @@ public class j : MonoBehaviour
     bool downlimit_boolean = true;
 
     /// <summary>
-    /// Passed as the angle to Rotate, so each held frame turns the part by this many degrees, with
-    /// the axis sign choosing the direction.
+    /// Degrees a second: times the frame's time, it is the angle passed to Rotate, so a held
+    /// control turns the part as fast at any frame rate, with the axis sign choosing the direction.
     /// </summary>
-    float rotationspeed = 0.08f;
+    float rotationspeed = 4f;
 
     /// <summary>
     /// Screen size is read once in Start, so the button rectangles keep that size if the window
@@ -105,7 +105,7 @@ public class j : MonoBehaviour
     {
         // Only lowering checks lower_boolean; raising by key or button is not gated here.
         if (Input.GetKey("u"))
-            lefterrotation.transform.Rotate(Vector3.forward * Time.deltaTime, rotationspeed);
+            lefterrotation.transform.Rotate(Vector3.forward, rotationspeed * Time.deltaTime);
 
         if (Input.GetKey("h") && upperlimit_boolean)
             lefterposition.transform.Translate(new Vector3(0.5f, 0, 0)
@@ -116,14 +116,14 @@ public class j : MonoBehaviour
                     * Time.deltaTime, Space.World);
        
         if (Input.GetKey("d") && lower_boolean)
-            lefterrotation.transform.Rotate(-Vector3.forward
-                    * Time.deltaTime, rotationspeed);
+            lefterrotation.transform.Rotate(-Vector3.forward,
+                    rotationspeed * Time.deltaTime);
 
         if (Input.GetKey("."))
-            @base.transform.Rotate(Vector3.up * Time.deltaTime, rotationspeed);
+            @base.transform.Rotate(Vector3.up, rotationspeed * Time.deltaTime);
 
         if (Input.GetKey(","))
-            @base.transform.Rotate(-Vector3.up * Time.deltaTime, rotationspeed);
+            @base.transform.Rotate(-Vector3.up, rotationspeed * Time.deltaTime);
 
         // Compares the z component of the rotation quaternions rather than an Euler angle, within
         // plus or minus 0.0003.
@@ -197,7 +197,7 @@ public class j : MonoBehaviour
         if (GUI.RepeatButton(new Rect(0.63f * w, 0.65f * h, 0.07f * w, 0.1f * h),
                 string.Empty, AramLHUpTexture))
         {
-            lefterrotation.transform.Rotate(Vector3.forward * Time.deltaTime, rotationspeed);
+            lefterrotation.transform.Rotate(Vector3.forward, rotationspeed * Time.deltaTime);
             audio.PlayOneShot(liftersound);
         }
 
@@ -205,22 +205,22 @@ public class j : MonoBehaviour
         if (GUI.RepeatButton(new Rect(0.63f * w, 0.8f * h, 0.07f * w, 0.1f * h), string.Empty,
                             AramLHDownTexture) && lower_boolean)
         {
-            lefterrotation.transform.Rotate(-Vector3.forward * Time.deltaTime,
-                    rotationspeed);
+            lefterrotation.transform.Rotate(-Vector3.forward,
+                    rotationspeed * Time.deltaTime);
             audio.PlayOneShot(liftersound);
         }
 
         if (GUI.RepeatButton(new Rect(0.1f * w, 0.76f * h, 0.08f * w, 0.14f * h),
                             string.Empty, bodyCLTexture))
         {
-            @base.transform.Rotate(-Vector3.up * Time.deltaTime, rotationspeed);
+            @base.transform.Rotate(-Vector3.up, rotationspeed * Time.deltaTime);
             audio.PlayOneShot(liftersound);
         }
 
         if (GUI.RepeatButton(new Rect(0.2f * w, 0.76f * h, 0.08f * w, 0.14f * h),
                 string.Empty, bodyCRTexture))
         {
-            @base.transform.Rotate(Vector3.up * Time.deltaTime, rotationspeed);
+            @base.transform.Rotate(Vector3.up, rotationspeed * Time.deltaTime);
             audio.PlayOneShot(liftersound);
 
         }

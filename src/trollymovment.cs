@@ -25,8 +25,8 @@ public class trollymovment : MonoBehaviour
     public virtual void Update()
     {
         if (ismove && ISup)
-            trollyobject.transform.Rotate(-new Vector3(0, -0.5f, 0) * Time.deltaTime,
-                    0.5f);
+            trollyobject.transform.Rotate(-new Vector3(0, -0.5f, 0),
+                    25f * Time.deltaTime);
     }
 
     public virtual void OnTriggerEnter(Collider other)

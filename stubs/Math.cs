@@ -127,6 +127,7 @@ namespace UnityEngine
 		public const float Infinity = float.PositiveInfinity;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		internal static string Show(float f) { return (Math.Round(f, 4) + 0).ToString(System.Globalization.CultureInfo.InvariantCulture); }
 	}
 }

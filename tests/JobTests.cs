@@ -99,6 +99,9 @@ public class TractorJobs
 		s.Do("lift 3", "frames 1", "key space", "frames 1");
 		Assert.Equal("True", s.Get("PlayerCar_Script.BrakeButtonPressed"));
 		Assert.Contains("Gameplay/brake_h", s.Screen());
+		// Reverse's lower torque does not outlive the level.
+		s.Do("unkey space", "load Tractor", "frames 1", "click 400 240", "frames 1", "touch 4 750 350", "frames 2");
+		Assert.Equal("-11.25", s.Get(Left + ".motorTorque"));
 	}
 
 	[Fact]
@@ -211,6 +214,10 @@ public class TractorJobs
 		Assert.Equal("(0, 0, 0, 1)", s.Get("ARM.transform.localRotation"));
 		s.Do("key t", "frames 2", "unkey t");
 		Assert.Equal("(-0.0087, 0, 0, 1)", s.Get("ARM.transform.localRotation"));
+		// Frames of 0.01 s: twice the frames turn the cab as far.
+		Time.timeScale = 0.5f;
+		s.Do("key r", "frames 4", "unkey r");
+		Assert.Equal("(0, 0, 0, 1)", s.Get("CAB.transform.localRotation"));
 	}
 
 	[Fact]
@@ -235,8 +242,13 @@ public class TractorJobs
 		s.Do("enter Bucket SandPile", "enter Bucket LoadZone", "frames 1", "hit TractorTrolley UnloadZone", "frames 10");
 		Assert.Equal("True", s.Get("TrolleyCamera.Camera.enabled"));
 		Assert.Equal("True", s.Get("DumpedSand.activeSelf"));
+		Assert.Equal("(0, 0.0436, 0, 0.999)", s.Get("TrolleyBody.transform.rotation"));
+		// Frames of 0.01 s tip it half as far each.
+		Time.timeScale = 0.5f;
+		s.Do("frames 10");
+		Time.timeScale = 1;
 		string tipped = s.Get("TrolleyBody.transform.rotation");
-		Assert.NotEqual("(0, 0, 0, 1)", tipped);
+		Assert.Equal("(0, 0.0654, 0, 0.9979)", tipped);
 		s.Do("enter TrolleyBody TrolleyStop", "frames 10");
 		Assert.Equal(tipped, s.Get("TrolleyBody.transform.rotation"));
 		Assert.DoesNotContain("level-cmplted-frame", s.Screen());
@@ -289,6 +301,10 @@ public class CraneJobs
 		s.Do("hold 530 340", "frames 10", "unhold", "key ,", "frames 10", "unkey ,");
 		Assert.Equal("(0, 0, 0.0028, 1)", s.Get("Arm.transform.localRotation"));
 		Assert.Equal("(0, -0.007, 0, 1)", s.Get("Base.transform.rotation"));
+		// Frames of 0.01 s: twice the frames turn the base as far.
+		Time.timeScale = 0.5f;
+		s.Do("key .", "frames 20", "unkey .");
+		Assert.Equal("(0, 0, 0, 1)", s.Get("Base.transform.rotation"));
 	}
 
 	[Fact]
@@ -372,8 +388,10 @@ public class TruckJobs
 		Session s = Driving("Dumper");
 		s.Do("click 760 30", "frames 2");
 		Assert.Contains("Texture 0,0 800x480 pause-menu-frame", s.Screen());
-		s.Do("click 150 300", "frames 2");
-		Assert.True(s.Number("Dumper.dumperscript.timeDuration") > 166);
+		s.Do("frames 100", "click 150 300", "frames 2");
+		// The clock stood still while paused, and the time left is what it was.
+		Assert.Equal("160", s.Get("Dumper.dumperscript.timeDuration"));
+		Assert.Equal("160", s.Get("Dumper.dumperscript.Etimer"));
 		Assert.DoesNotContain("pause-menu-frame", s.Screen());
 		s.Do("key escape", "frames 2", "unkey escape");
 		Assert.Contains("-- scene Dumper --", s.Do("click 400 300", "frames 1"));
@@ -423,7 +441,9 @@ public class TruckJobs
 		s = Driving("Logger");
 		s.Do("key escape", "frames 2", "unkey escape");
 		Assert.Contains("pause-menu-frame", s.Screen());
-		s.Do("click 150 300", "frames 2", "frames 9000");
+		s.Do("frames 100", "click 150 300", "frames 2");
+		Assert.Equal("160", s.Get("Truck.dumperscript1.Etimer"));
+		s.Do("frames 9000");
 		Assert.Equal("True", s.Get("Truck.dumperscript1.timeOver"));
 	}
 }
