@@ -8,8 +8,8 @@ public class ExcavatorControls : MonoBehaviour {
 	public GameObject Bucket;
 	public GameObject Boomup;
 	/// <summary>
-	/// Static, so each flag is shared by every instance. A false value blocks that direction for
-	/// both the keys and the on-screen buttons.
+	/// Static, so each flag is shared by every instance and outlives a scene load; Start sets them
+	/// again. A false value blocks that direction for both the keys and the on-screen buttons.
 	/// </summary>
 	public static bool ISboomup = true;
 	public static bool ISboomdown = true;
@@ -36,6 +36,7 @@ public class ExcavatorControls : MonoBehaviour {
 	/// type. Either way the button is drawn with no background.
 	/// </summary>
 	public void Start () {
+		ISboomup = ISboomdown = ISArmup = ISArmdown = ISBucketup = ISBucketdown = true;
 		rightbg = Resources.Load("controlls/BT_BG") as Texture2D;
 		liftersound = Resources.Load("controlls/Lifting") as AudioClip;
 		// The same texture goes into the normal, hover and active states, so a button looks the

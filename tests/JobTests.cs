@@ -102,6 +102,7 @@ public class TractorJobs
 		// Reverse's lower torque does not outlive the level.
 		s.Do("unkey space", "load Tractor", "frames 1", "click 400 240", "frames 1", "touch 4 750 350", "frames 2");
 		Assert.Equal("-11.25", s.Get(Left + ".motorTorque"));
+		s.Do("lift 4", "frames 2");
 	}
 
 	[Fact]

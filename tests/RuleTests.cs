@@ -50,6 +50,7 @@ public class RuleTests
 		Assert.Equal("0.9", s.Get("PlayerCar_Script.simplevaue"));
 		s.Do("frames 1");
 		Assert.Equal("-0.9", s.Get("PlayerCar_Script.simplevaue"));
+		s.Do("lift 0", "lift 2", "frames 2");
 	}
 
 	[Fact]
@@ -71,6 +72,7 @@ public class RuleTests
 		s.Do("touch 0 750 350", "frames 1", "lift 0", "frames 2", "touch 0 640 370", "frames 1");
 		Assert.Equal("100", s.Get("PlayerCar_Script.brakevaue"));
 		Assert.Equal("0", s.Get("PlayerCar_Script.simplevaue"));
+		s.Do("lift 0", "frames 2");
 	}
 
 	[Fact]
@@ -114,6 +116,9 @@ public class RuleTests
 		foreach (string flag in flags) Assert.Equal(flag == "ISBucketdown" ? "False" : "True", s.Get("ExcavatorControls." + flag));
 		s.Do("leave Bucket bucketdownlimit");
 		Assert.Equal("True", s.Get("ExcavatorControls.ISBucketdown"));
+		// A reload while in a zone does not leave its direction blocked.
+		s.Do("enter Bucket boomuplimit", "load Tractor", "frames 1");
+		Assert.Equal("True", s.Get("ExcavatorControls.ISboomup"));
 	}
 
 	[Fact]
