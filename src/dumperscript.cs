@@ -618,9 +618,10 @@ public class dumperscript : MonoBehaviour
             {
                 isPaused = false;
                 gmstate = gamestate.play;
-                // Extends the time limit by the time elapsed since the value was stored at pause,
-                // on startTime's own clock, so the paused span does not count against the player.
-                timeDuration += (int)(Time.timeSinceLevelLoad - 6) - timer;
+                // Extends the time limit by how far startTime, recomputed on every GUI pass, has
+                // moved since it was stored at pause, so the paused span does not count against the
+                // player.
+                timeDuration += startTime - timer;
             }
 
             if (GUI.Button(new Rect(GetWidth(315), GetHeight(195), GetWidth(180), GetWidth(180)), "", RestartButtonStyle))

@@ -720,10 +720,10 @@ public class dumperscript1 : MonoBehaviour
 			{
 				isPaused = false;
 				gmstate = gamestate1.play;
-				// Extends the time limit by the time spent paused, on startTime's own clock: timer
-				// holds startTime captured at pause, so pausing at startTime 40 and resuming at
-				// timeSinceLevelLoad 55 (startTime 49) adds 9 seconds to timeDuration.
-				timeDuration += (double)((int)(Time.timeSinceLevelLoad - (float)6) - timer);
+				// Extends the time limit by the time spent paused: timer holds startTime captured
+				// at pause, and startTime is recomputed on every GUI pass, so pausing at startTime
+				// 40 and resuming at startTime 49 adds 9 seconds to timeDuration.
+				timeDuration += (double)(startTime - timer);
 			}
 			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
 			{
