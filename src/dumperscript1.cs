@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class dumperscript1 : MonoBehaviour
@@ -134,10 +132,10 @@ public class dumperscript1 : MonoBehaviour
 	public float MinEngineRPM;
 
 	[NonSerialized]
-	public static float simplevaue = (float)0;
+	public static float simplevaue = 0;
 
 	[NonSerialized]
-	public static float brakevaue = (float)0;
+	public static float brakevaue = 0;
 
 	private float EngineRPM;
 
@@ -183,12 +181,12 @@ public class dumperscript1 : MonoBehaviour
 		trackers = new ArrayList();
 		trackerLookup = new Hashtable();
 		isDeathAds = true;
-		EngineTorque = (float)50;
-		MaxEngineRPM = (float)300;
-		MinEngineRPM = (float)100;
+		EngineTorque = 50;
+		MaxEngineRPM = 300;
+		MinEngineRPM = 100;
 		gmstate = gamestate1.play;
 		ispauseads = true;
-		timeDuration = (double)160;
+		timeDuration = 160;
 	}
 
 	public virtual void Awake()
@@ -203,21 +201,21 @@ public class dumperscript1 : MonoBehaviour
 		// volume.
 		if (PlayerPrefs.GetString("Sound") == "On")
 		{
-			AudioListener.volume = (float)1;
+			AudioListener.volume = 1;
 		}
 		else if (PlayerPrefs.GetString("Sound") == "Off")
 		{
-			AudioListener.volume = (float)0;
+			AudioListener.volume = 0;
 		}
 		// These statics persist across scene loads, so Start resets the crash and parked flags and
 		// the time scale a paused or ended level left at 0.
 		isCrashed = false;
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		w = Screen.width;
 		h = Screen.height;
 		TrailerParked = false;
 		// Lowering the center of mass by 0.5 units makes the truck harder to tip over.
-		rigidbody.centerOfMass = new Vector3((float)0, -0.5f, (float)0);
+		rigidbody.centerOfMass = new Vector3(0, -0.5f, 0);
 		Haronsound = Resources.Load("Car Horn") as AudioClip;
 		ForwardButtonNormalText = (Texture)Resources.Load("accelerator");
 		ForwardButtonActiveText = (Texture)Resources.Load("accelerator_h");
@@ -249,29 +247,29 @@ public class dumperscript1 : MonoBehaviour
 		ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
 		ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-off");
 		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-off");
-		btnForwardRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)305), (float)GetWidth((float)60), (float)GetHeight((float)120));
-		btnForwardRect1 = new Rect((float)GetWidth((float)730), (float)GetHeight((float)305), (float)GetWidth((float)60), (float)GetHeight((float)110));
-		btnBrakeRect = new Rect((float)GetWidth((float)600), (float)GetHeight((float)365), (float)GetWidth((float)120), (float)GetHeight((float)59));
-		btnBrakeRect1 = new Rect((float)GetWidth((float)600), (float)GetHeight((float)365), (float)GetWidth((float)120), (float)GetHeight((float)49));
-		btnBackwardRect = new Rect((float)GetWidth((float)180), (float)GetHeight((float)185), (float)GetWidth((float)100), (float)GetHeight((float)69));
-		tglbtnParkingRect = new Rect((float)GetWidth((float)670), (float)GetHeight((float)205), (float)GetWidth((float)100), (float)GetHeight((float)80));
-		GroupRect = new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480));
+		btnForwardRect = new Rect(GetWidth(730), GetHeight(305), GetWidth(60), GetHeight(120));
+		btnForwardRect1 = new Rect(GetWidth(730), GetHeight(305), GetWidth(60), GetHeight(110));
+		btnBrakeRect = new Rect(GetWidth(600), GetHeight(365), GetWidth(120), GetHeight(59));
+		btnBrakeRect1 = new Rect(GetWidth(600), GetHeight(365), GetWidth(120), GetHeight(49));
+		btnBackwardRect = new Rect(GetWidth(180), GetHeight(185), GetWidth(100), GetHeight(69));
+		tglbtnParkingRect = new Rect(GetWidth(670), GetHeight(205), GetWidth(100), GetHeight(80));
+		GroupRect = new Rect(0, 0, GetWidth(800), GetHeight(480));
 		// This box uses fixed pixel offsets and size, unlike the layouts scaled with GetWidth and
 		// GetHeight.
-		DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), (float)300, (float)300);
-		CameraRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)10), (float)GetWidth((float)60), (float)GetHeight((float)59));
-		pauseRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)8), (float)GetWidth((float)60), (float)GetHeight((float)59));
-		HaronRect = new Rect((float)GetWidth((float)620), (float)GetHeight((float)30), (float)GetWidth((float)80), (float)GetHeight((float)35));
+		DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300, 300);
+		CameraRect = new Rect(GetWidth(730), GetHeight(10), GetWidth(60), GetHeight(59));
+		pauseRect = new Rect(GetWidth(730), GetHeight(8), GetWidth(60), GetHeight(59));
+		HaronRect = new Rect(GetWidth(620), GetHeight(30), GetWidth(80), GetHeight(35));
 		CameraViewChanged = false;
 		labels.normal.textColor = Color.yellow;
-		labels.fontSize = GetWidth((float)36);
+		labels.fontSize = GetWidth(36);
 		labels.font = (Font)Resources.Load("Courier");
 		myJoint = (ConfigurableJoint)GetComponent("ConfigurableJoint");
 		// The start sound plays at once and the idle loop starts 2 seconds later on the same
 		// source.
 		audio.PlayOneShot(enginstartsound);
 		audio.clip = Idlesound;
-		audio.PlayDelayed((float)2);
+		audio.PlayDelayed(2);
 	}
 
 	public virtual void Update()
@@ -282,7 +280,7 @@ public class dumperscript1 : MonoBehaviour
 		{
 			isCrashed = true;
 		}
-		GameObject gameObject = GameObject.Find("parkingarea");
+		GameObject parkingArea = GameObject.Find("parkingarea");
 		if (PlayerPrefs.GetString("PlayerCar") == "kipplader")
 		{
 			truckengin = GameObject.Find("kipplader");
@@ -297,14 +295,13 @@ public class dumperscript1 : MonoBehaviour
 		}
 		if (Input.GetKey("space"))
 		{
-			int num = 30;
-			FrontLeftWheel.brakeTorque = (float)num;
-			FrontRightWheel.brakeTorque = (float)num;
+			FrontLeftWheel.brakeTorque = 30;
+			FrontRightWheel.brakeTorque = 30;
 		}
 		else
 		{
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
+			FrontLeftWheel.brakeTorque = 0;
+			FrontRightWheel.brakeTorque = 0;
 		}
 		// Escape pauses during play; in any other state it leaves for the level menu. It records
 		// the pause moment in timer for the resume adjustment.
@@ -323,20 +320,20 @@ public class dumperscript1 : MonoBehaviour
 			}
 		}
 		// Drag grows with speed: at 25 units per second it is 0.1.
-		rigidbody.drag = rigidbody.velocity.magnitude / (float)250;
+		rigidbody.drag = rigidbody.velocity.magnitude / 250;
 		// Engine RPM is the mean of both front wheel rpms times the current gear ratio; with
 		// wheels at 50 and 70 rpm and ratio 4 it is 240.
 		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
 		ShiftGears();
 		// Pitch rises from 1 at idle to a cap of 2 when |EngineRPM| reaches MaxEngineRPM.
-		audio.pitch = (float)Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f;
+		audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f;
 		if (audio.pitch > 2f)
 		{
 			audio.pitch = 2f;
 		}
 		// The truck counts as parked when its x and z are each within 0.8 units of the
 		// "parkingarea" object; y is ignored. Once set, levelCompleted stays true for this scene.
-		if (truckengin.transform.position.x <= gameObject.transform.position.x + 0.8f && truckengin.transform.position.x >= gameObject.transform.position.x - 0.8f && truckengin.transform.position.z <= gameObject.transform.position.z + 0.8f && truckengin.transform.position.z >= gameObject.transform.position.z - 0.8f)
+		if (truckengin.transform.position.x <= parkingArea.transform.position.x + 0.8f && truckengin.transform.position.x >= parkingArea.transform.position.x - 0.8f && truckengin.transform.position.z <= parkingArea.transform.position.z + 0.8f && truckengin.transform.position.z >= parkingArea.transform.position.z - 0.8f)
 		{
 			levelCompleted = true;
 		}
@@ -348,17 +345,15 @@ public class dumperscript1 : MonoBehaviour
 			FrontRightWheel.motorTorque = -EngineTorque / GearRatio[CurrentGear] * simplevaue;
 			if (PlayerPrefs.GetString("TurnControl") == "steering")
 			{
-				dumpertuchsteering1 dumpertuchsteering;
-				((dumpertuchsteering1)(((dumpertuchsteering = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering, null)) ? null : dumpertuchsteering)).enabled = true;
-				FrontLeftWheel.steerAngle = (float)(10 * xAxis);
-				FrontRightWheel.steerAngle = (float)(10 * xAxis);
+				((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = true;
+				FrontLeftWheel.steerAngle = 10 * xAxis;
+				FrontRightWheel.steerAngle = 10 * xAxis;
 			}
 			if (PlayerPrefs.GetString("TurnControl") == "accelometer")
 			{
-				dumpertuchsteering1 dumpertuchsteering2;
-				((dumpertuchsteering1)(((dumpertuchsteering2 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering2, null)) ? null : dumpertuchsteering2)).enabled = false;
-				FrontLeftWheel.steerAngle = (float)(15 * Input.acceleration.x);
-				FrontRightWheel.steerAngle = (float)(15 * Input.acceleration.x);
+				((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = false;
+				FrontLeftWheel.steerAngle = 15 * Input.acceleration.x;
+				FrontRightWheel.steerAngle = 15 * Input.acceleration.x;
 			}
 			// While Controller.start is set the brake pedal's value stands unless the space-key
 			// braking, set earlier in the same frame, is stronger.
@@ -366,122 +361,49 @@ public class dumperscript1 : MonoBehaviour
 			FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
 		}
 		// First pass clears each tracker before this frame's touches mark the active ones again.
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(trackers);
-		try
+		foreach (dumperTouchTracker1 tracker in trackers)
 		{
-			while (enumerator.MoveNext())
-			{
-				object current = enumerator.Current;
-				object obj = current;
-				if (!(obj is dumperTouchTracker1))
-				{
-					obj = RuntimeServices.Coerce(obj, typeof(dumperTouchTracker1));
-				}
-				dumperTouchTracker1 tracker = (dumperTouchTracker1)obj;
-				tracker.Clean();
-				UnityRuntimeServices.Update(enumerator, tracker);
-			}
+			tracker.Clean();
 		}
-		finally
-		{
-			IDisposable disposable = enumerator as IDisposable;
-			if (disposable != null)
-			{
-				disposable.Dispose();
-			}
-		}
-		int num2 = 0;
-		Touch[] touches = Input.touches;
-		int length = touches.Length;
-		while (num2 < length)
+		foreach (Touch touch in Input.touches)
 		{
 			// A finger with no tracker, or one set to null by EndTracking, starts a new tracker.
-			object obj2 = trackerLookup[touches[num2].fingerId];
-			object obj3 = obj2;
-			if (!(obj3 is dumperTouchTracker1))
+			dumperTouchTracker1 tracker = (dumperTouchTracker1)trackerLookup[touch.fingerId];
+			if (tracker != null)
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(dumperTouchTracker1));
-			}
-			dumperTouchTracker1 dumperTouchTracker = (dumperTouchTracker1)obj3;
-			if (dumperTouchTracker != null)
-			{
-				dumperTouchTracker.Update(touches[num2]);
+				tracker.Update(touch);
 			}
 			else
 			{
-				dumperTouchTracker = BeginTracking(touches[num2]);
+				tracker = BeginTracking(touch);
 			}
-			num2++;
 		}
 		// Trackers not touched this frame are collected first and ended afterwards, since
 		// EndTracking removes from trackers and the list cannot change while it is being
 		// enumerated.
-		ArrayList arrayList = new ArrayList();
-		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(trackers);
-		try
+		ArrayList lostTrackers = new ArrayList();
+		foreach (dumperTouchTracker1 tracker in trackers)
 		{
-			while (enumerator2.MoveNext())
+			if (!tracker.isDirty)
 			{
-				object current2 = enumerator2.Current;
-				object obj4 = current2;
-				if (!(obj4 is dumperTouchTracker1))
-				{
-					obj4 = RuntimeServices.Coerce(obj4, typeof(dumperTouchTracker1));
-				}
-				dumperTouchTracker1 dumperTouchTracker2 = (dumperTouchTracker1)obj4;
-				if (!dumperTouchTracker2.isDirty)
-				{
-					arrayList.Add(dumperTouchTracker2);
-					UnityRuntimeServices.Update(enumerator2, dumperTouchTracker2);
-				}
+				lostTrackers.Add(tracker);
 			}
 		}
-		finally
+		foreach (dumperTouchTracker1 tracker in lostTrackers)
 		{
-			IDisposable disposable2 = enumerator2 as IDisposable;
-			if (disposable2 != null)
-			{
-				disposable2.Dispose();
-			}
-		}
-		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(arrayList);
-		try
-		{
-			while (enumerator3.MoveNext())
-			{
-				object current3 = enumerator3.Current;
-				object obj5 = current3;
-				if (!(obj5 is dumperTouchTracker1))
-				{
-					obj5 = RuntimeServices.Coerce(obj5, typeof(dumperTouchTracker1));
-				}
-				dumperTouchTracker1 dumperTouchTracker3 = (dumperTouchTracker1)obj5;
-				EndTracking(dumperTouchTracker3);
-				UnityRuntimeServices.Update(enumerator3, dumperTouchTracker3);
-			}
-		}
-		finally
-		{
-			IDisposable disposable3 = enumerator3 as IDisposable;
-			if (disposable3 != null)
-			{
-				disposable3.Dispose();
-			}
+			EndTracking(tracker);
 		}
 	}
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		ContactPoint[] contacts = collision.contacts;
-		int i = 0;
-		int length = contacts.Length;
-		while (i < length)
+		for (int i = 0; i < contacts.Length; i++)
 		{
 			if (contacts[i].otherCollider.tag.Equals("trafic"))
 			{
 				isCrashed = true;
 			}
-			i++;
 		}
 	}
 
@@ -491,10 +413,10 @@ public class dumperscript1 : MonoBehaviour
 	/// </summary>
 	public virtual dumperTouchTracker1 BeginTracking(Touch touch)
 	{
-		dumperTouchTracker1 dumperTouchTracker = new dumperTouchTracker1(touch);
-		trackers.Add(dumperTouchTracker);
-		trackerLookup[touch.fingerId] = dumperTouchTracker;
-		return dumperTouchTracker;
+		dumperTouchTracker1 tracker = new dumperTouchTracker1(touch);
+		trackers.Add(tracker);
+		trackerLookup[touch.fingerId] = tracker;
+		return tracker;
 	}
 
 	public virtual void EndTracking(dumperTouchTracker1 tracker)
@@ -512,7 +434,7 @@ public class dumperscript1 : MonoBehaviour
 		{
 			showgui();
 			// Etimer is the remaining time by the same formula as the score.
-			Etimer = (int)(timeDuration - (double)startTime);
+			Etimer = (int)(timeDuration - startTime);
 		}
 	}
 
@@ -523,19 +445,18 @@ public class dumperscript1 : MonoBehaviour
 		if (gmstate == gamestate1.play)
 		{
 			playstate();
-			Time.timeScale = (float)1;
-			dumpertuchsteering1 dumpertuchsteering;
-			((dumpertuchsteering1)(((dumpertuchsteering = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering, null)) ? null : dumpertuchsteering)).enabled = true;
+			Time.timeScale = 1;
+			((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = true;
 		}
 		// Success wins over the other dialogs only when not crashed or paused; it freezes time and
 		// physics and disables the touch steering component.
 		if (levelCompleted && !isCrashed && !isPaused)
 		{
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 			transform.rigidbody.Sleep();
 			// Score is the remaining seconds: with timeDuration 160 and startTime 100 the score is
 			// 60.
-			score = (int)(timeDuration - (double)startTime);
+			score = (int)(timeDuration - startTime);
 			// Only levels below index 9 save progress, and ScoreUpdate keeps this block to one run
 			// even though OnGUI calls it every event while the success dialog is up.
 			if (Application.loadedLevel < 9 && !ScoreUpdate)
@@ -543,15 +464,14 @@ public class dumperscript1 : MonoBehaviour
 				PlayerPrefs.SetInt(Application.loadedLevelName, score);
 				// Unlocks the next level by writing key "LockedLevel" plus the next index, with
 				// that index as its value; completing level 3 writes LockedLevel4 = 4.
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1), Application.loadedLevel + 1);
+				PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 				// Adds the remaining Controller.woodfall count to the saved coin total, once per
 				// completion because of ScoreUpdate.
 				PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") + Controller.woodfall);
 				PlayerPrefs.Save();
 				ScoreUpdate = true;
 			}
-			dumpertuchsteering1 dumpertuchsteering2;
-			((dumpertuchsteering1)(((dumpertuchsteering2 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering2, null)) ? null : dumpertuchsteering2)).enabled = false;
+			((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = false;
 			gmstate = gamestate1.nonplay;
 			ShowDialog(Dialogs1.Success);
 			audio.Pause();
@@ -560,23 +480,22 @@ public class dumperscript1 : MonoBehaviour
 		{
 			rigidbody.Sleep();
 			Time.timeScale = 0;
-			dumpertuchsteering1 dumpertuchsteering3;
-			((dumpertuchsteering1)(((dumpertuchsteering3 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering3, null)) ? null : dumpertuchsteering3)).enabled = false;
+			((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = false;
 			gmstate = gamestate1.nonplay;
 			ShowDialog(Dialogs1.Crashed);
 		}
 		// startTime is recomputed every GUI pass as seconds since level load minus 6, so the first
 		// 6 seconds are not counted; it goes negative until then. Resume adds the paused span to
 		// timeDuration instead of resetting this clock.
-		startTime = (int)(Time.timeSinceLevelLoad - (float)6);
+		startTime = (int)(Time.timeSinceLevelLoad - 6);
 		if (Controller.start)
 		{
-			if (!(startTime >= timeDuration))
+			if (startTime < timeDuration)
 			{
 				labels.font = (Font)Resources.Load("Courier");
 				if (!isCrashed && !isPaused && !levelCompleted)
 				{
-					GUI.Box(new Rect((float)0.06f * (float)w, (float)0.14f * (float)h, (float)200, (float)40), RuntimeServices.op_Addition(string.Empty, Controller.woodfall), labels);
+					GUI.Box(new Rect(0.06f * w, 0.14f * h, 200, 40), string.Empty + Controller.woodfall, labels);
 				}
 			}
 			else
@@ -589,8 +508,7 @@ public class dumperscript1 : MonoBehaviour
 		{
 			transform.rigidbody.Sleep();
 			Time.timeScale = 0;
-			dumpertuchsteering1 dumpertuchsteering4;
-			((dumpertuchsteering1)(((dumpertuchsteering4 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering4, null)) ? null : dumpertuchsteering4)).enabled = false;
+			((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = false;
 			gmstate = gamestate1.nonplay;
 			ShowDialog(Dialogs1.TimeOver);
 			audio.Pause();
@@ -600,9 +518,8 @@ public class dumperscript1 : MonoBehaviour
 		if (isPaused && !timeOver && !isCrashed)
 		{
 			transform.rigidbody.Sleep();
-			Time.timeScale = (float)0;
-			dumpertuchsteering1 dumpertuchsteering5;
-			((dumpertuchsteering1)(((dumpertuchsteering5 = (dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))) == null || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(dumpertuchsteering5, null)) ? null : dumpertuchsteering5)).enabled = false;
+			Time.timeScale = 0;
+			((dumpertuchsteering1)GetComponent(typeof(dumpertuchsteering1))).enabled = false;
 			gmstate = gamestate1.nonplay;
 			ShowDialog(Dialogs1.Paused);
 			if (ispauseads)
@@ -643,8 +560,8 @@ public class dumperscript1 : MonoBehaviour
 		{
 			GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
 		}
-		GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.02f, (float)Screen.width * 0.15f, (float)Screen.height * 0.14f), TimerBackground);
-		GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.12f, (float)Screen.width * 0.13f, (float)Screen.height * 0.1f), CoinBG);
+		GUI.Label(new Rect(Screen.width * 0.01f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.height * 0.14f), TimerBackground);
+		GUI.Label(new Rect(Screen.width * 0.01f, Screen.height * 0.12f, Screen.width * 0.13f, Screen.height * 0.1f), CoinBG);
 		if (GUI.Button(pauseRect, string.Empty, PausedButtonStyle))
 		{
 			isPaused = true;
@@ -664,18 +581,18 @@ public class dumperscript1 : MonoBehaviour
 		if (dialog == Dialogs1.Success)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), TitleTexture);
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), TitleTexture);
 			// Button height uses GetWidth, so buttons keep their width-based size on any aspect
 			// ratio.
-			if (GUI.Button(new Rect((float)GetWidth((float)540), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(540), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(315), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)90), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, NextButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(90), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, NextButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}
@@ -684,15 +601,15 @@ public class dumperscript1 : MonoBehaviour
 		else if (dialog == Dialogs1.Crashed)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), levelfailedtxture);
-			if (GUI.Button(new Rect((float)GetWidth((float)150), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), levelfailedtxture);
+			if (GUI.Button(new Rect(GetWidth(150), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 				// This runs after the scene load has been requested; the new scene's Start also
 				// clears isCrashed.
 				isCrashed = false;
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)450), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(450), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
@@ -701,12 +618,12 @@ public class dumperscript1 : MonoBehaviour
 		else if (dialog == Dialogs1.TimeOver)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), levelfailedtxture);
-			if (GUI.Button(new Rect((float)GetWidth((float)150), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), levelfailedtxture);
+			if (GUI.Button(new Rect(GetWidth(150), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)450), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(450), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
@@ -715,21 +632,21 @@ public class dumperscript1 : MonoBehaviour
 		else if (dialog == Dialogs1.Paused)
 		{
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)GetWidth((float)0), (float)GetHeight((float)0), (float)GetWidth((float)800), (float)GetHeight((float)480)), LevelPausedTexture);
-			if (GUI.Button(new Rect((float)GetWidth((float)90), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, ResumeButtonStyle))
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), LevelPausedTexture);
+			if (GUI.Button(new Rect(GetWidth(90), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, ResumeButtonStyle))
 			{
 				isPaused = false;
 				gmstate = gamestate1.play;
 				// Extends the time limit by the time spent paused: timer holds startTime captured
 				// at pause, and startTime is recomputed on every GUI pass, so pausing at startTime
 				// 40 and resuming at startTime 49 adds 9 seconds to timeDuration.
-				timeDuration += (double)(startTime - timer);
+				timeDuration += startTime - timer;
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)315), (float)GetHeight((float)195), (float)GetWidth((float)180), (float)GetWidth((float)180)), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(315), GetHeight(195), GetWidth(180), GetWidth(180)), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
-			if (GUI.Button(new Rect((float)GetWidth((float)540), (float)GetHeight((float)195), (float)GetWidth((float)167), (float)GetWidth((float)180)), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(540), GetHeight(195), GetWidth(167), GetWidth(180)), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
@@ -743,36 +660,31 @@ public class dumperscript1 : MonoBehaviour
 		// none does, the gear stays as is.
 		if (EngineRPM >= MaxEngineRPM)
 		{
-			int currentGear = CurrentGear;
-			int i = 0;
-			int length = GearRatio.Length;
-			while (i < length)
+			int appropriateGear = CurrentGear;
+			for (int i = 0; i < GearRatio.Length; i++)
 			{
 				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					currentGear = i;
+					appropriateGear = i;
 					break;
 				}
-				i++;
 			}
-			CurrentGear = currentGear;
+			CurrentGear = appropriateGear;
 		}
 		// Downshift picks the highest gear whose ratio keeps the left wheel above MinEngineRPM; if
 		// none does, the gear stays.
 		if (EngineRPM <= MinEngineRPM)
 		{
-			int currentGear2 = CurrentGear;
-			int j = GearRatio.Length - 1;
-			while (j >= 0)
+			int appropriateGear = CurrentGear;
+			for (int j = GearRatio.Length - 1; j >= 0; j--)
 			{
 				if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
 				{
-					currentGear2 = j;
+					appropriateGear = j;
 					break;
 				}
-				j--;
 			}
-			CurrentGear = currentGear2;
+			CurrentGear = appropriateGear;
 		}
 	}
 
@@ -782,9 +694,8 @@ public class dumperscript1 : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float num = value * (float)100 / (float)480;
-		float num2 = (float)Screen.height * num;
-		return (int)(num2 / (float)100);
+		float percentage = value * 100 / 480;
+		return (int)(Screen.height * percentage / 100);
 	}
 
 	/// <summary>
@@ -793,9 +704,8 @@ public class dumperscript1 : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * (float)100 / (float)800;
-		float num2 = (float)Screen.width * num;
-		return (int)(num2 / (float)100);
+		float percentage = value * 100 / 800;
+		return (int)(Screen.width * percentage / 100);
 	}
 
 	public virtual void Main()
