@@ -153,11 +153,10 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		OnceOver=false;
 		isCrashed = false;
 		
-		int m = 0;
-    	UnityEngine.Vector3 x = this.GetComponent<UnityEngine.Rigidbody>().centerOfMass;
+    	UnityEngine.Vector3 centerOfMass = this.GetComponent<UnityEngine.Rigidbody>().centerOfMass;
     	// The centre of mass is in local space. Only y is set to 0, and x and z are kept.
-    	float y;x.y=y=m;
-    	UnityEngine.Vector3 z;this.GetComponent<UnityEngine.Rigidbody>().centerOfMass=z=x;
+    	centerOfMass.y = 0;
+    	this.GetComponent<UnityEngine.Rigidbody>().centerOfMass = centerOfMass;
 
 		ForwardButtonNormalText = (UnityEngine.Resources.Load("Gameplay/accelerator") as UnityEngine.Texture);
 		ForwardButtonActiveText = (UnityEngine.Resources.Load("Gameplay/accelerator_h") as UnityEngine.Texture);
@@ -241,7 +240,8 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		 
 		if(BrakeButtonPressed)
 		{
-			int n = 1500;this.FrontLeftWheel.brakeTorque = n;this.FrontRightWheel.brakeTorque = n;
+			this.FrontLeftWheel.brakeTorque = 1500;
+			this.FrontRightWheel.brakeTorque = 1500;
 		}		
 		else
 		{
@@ -297,26 +297,18 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 
 
         //multi touch tracking
-        int TouchCount = UnityEngine.Input.touchCount;
-		TouchTracker tracker;
-		foreach(object item in trackers)
+		foreach(TouchTracker tracker in trackers)
 		{
-			object current = item;
-			if (!(current is TouchTracker)) current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(TouchTracker));
-			tracker = (TouchTracker) current;
 			tracker.Clean();
 		}
-		object obj;
 		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches)
 		{
 			// The Hashtable indexer gives null for an unseen finger, and EndTracking leaves null
 			// behind. Both cases start a new tracker.
-			obj = trackerLookup[touch.fingerId];
-			if (!(obj is TouchTracker)) obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(TouchTracker));
-			TouchTracker tr1 = (TouchTracker)obj;
-			if (tr1 != null)
+			TouchTracker tracker = (TouchTracker)trackerLookup[touch.fingerId];
+			if (tracker != null)
 			{
-				tr1.Update(touch);
+				tracker.Update(touch);
 			}
 			else
 			{
@@ -326,24 +318,17 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 		// Lost trackers go into a separate list, because removing from an ArrayList while
 		// enumerating it throws InvalidOperationException.
 		System.Collections.ArrayList lostTrackers = new System.Collections.ArrayList();
-		TouchTracker candidate;
-		foreach(object trackerItem in trackers)
+		foreach(TouchTracker tracker in trackers)
 		{
-			object current = trackerItem;
-			if (!(current is TouchTracker)) current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(TouchTracker));
-			candidate = (TouchTracker) (current);
 			// A tracker still not dirty after this frame's touches have been fed in is ended.
-			if (!candidate.isDirty)
+			if (!tracker.isDirty)
 			{
-				lostTrackers.Add(candidate);
+				lostTrackers.Add(tracker);
 			}
 		}
-		foreach(object lostItem in lostTrackers)
+		foreach(TouchTracker tracker in lostTrackers)
 		{
-			object current = lostItem;
-			if (!(current is TouchTracker)) current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(TouchTracker));
-			TouchTracker t1 = ( TouchTracker)(current);
-			EndTracking(t1);
+			EndTracking(tracker);
 		}           
 		
 		// ApplyBreak runs after the torques above are set, so its zero motor torque and brake of
@@ -622,26 +607,28 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
 			UnityEngine.MonoBehaviour.print("normal view");
 			CameraViewChanged = true;
 			cemratuch = true;
-			UnityEngine.Transform cameraForPosition = this.transform.FindChild("Main Camera");cameraForPosition.transform.position = this.transform.position;
-			UnityEngine.Transform cameraForRotation = this.transform.FindChild("Main Camera");cameraForRotation.transform.rotation=UnityEngine.Quaternion.identity;
-			cameraForRotation.transform.rotation = this.transform.rotation;
-			cameraForRotation.transform.Rotate((new UnityEngine.Vector3(26.1409f,180,2.52682f)));
+			UnityEngine.Transform mainCamera = this.transform.FindChild("Main Camera");
+			mainCamera.position = this.transform.position;
+			mainCamera.rotation = UnityEngine.Quaternion.identity;
+			mainCamera.rotation = this.transform.rotation;
+			mainCamera.Rotate(new UnityEngine.Vector3(26.1409f,180,2.52682f));
             // The camera is 10 units ahead and 6 up, with the 180 degree yaw turning it back
             // toward the vehicle.
-            cameraForPosition.transform.position = cameraForPosition.transform.position + this.transform.forward * 10 + this.transform.up * 6;
+            mainCamera.position = mainCamera.position + this.transform.forward * 10 + this.transform.up * 6;
 			cameraCurrentView = eCameraAngles.BackView;
 		}
 		else if(cameraCurrentView == eCameraAngles.BackView)
 		{
 			
 			cemratuch = false;
-            UnityEngine.Transform cameraForPosition = this.transform.FindChild("Main Camera");cameraForPosition.transform.position = this.transform.position;
-			UnityEngine.Transform cameraForRotation = this.transform.FindChild("Main Camera");cameraForRotation.transform.rotation=UnityEngine.Quaternion.identity;
-			cameraForRotation.transform.rotation = this.transform.rotation;
-			cameraForRotation.transform.Rotate((new UnityEngine.Vector3(13.1409f,369.7499f,1.52682f)));
+            UnityEngine.Transform mainCamera = this.transform.FindChild("Main Camera");
+			mainCamera.position = this.transform.position;
+			mainCamera.rotation = UnityEngine.Quaternion.identity;
+			mainCamera.rotation = this.transform.rotation;
+			mainCamera.Rotate(new UnityEngine.Vector3(13.1409f,369.7499f,1.52682f));
 			// The camera is 20 units behind and 3 up. A yaw of 369.7499 is 9.7499 degrees past a
 			// full turn.
-			cameraForPosition.transform.position = cameraForPosition.transform.position + this.transform.forward * -20 + this.transform.up * 3;
+			mainCamera.position = mainCamera.position + this.transform.forward * -20 + this.transform.up * 3;
 			cameraCurrentView = eCameraAngles.topview;
 		}
 		else if(cameraCurrentView == eCameraAngles.topview)
@@ -715,7 +702,7 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual int GetHeight (float value){
 		float precentage= ((value*100)/480);
-    	return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.height * precentage / 100);
+    	return (int)(UnityEngine.Screen.height * precentage / 100);
 	}
     public virtual void  ApplyBreak (){
 		if(isCollider == true)
@@ -734,7 +721,7 @@ public class PlayerCar_Script : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual int GetWidth (float value){
 		float precentage= ((value*100)/800);
-    	return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.width * precentage / 100);
+    	return (int)(UnityEngine.Screen.width * precentage / 100);
 	}
     public virtual void  Main (){
 }

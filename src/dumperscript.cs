@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class dumperscript : MonoBehaviour
@@ -252,12 +250,10 @@ public class dumperscript : MonoBehaviour
             levelCompleted = true;
         }
 
-        int brakeV;
         if (Input.GetKey("space"))
         {
-            brakeV = 30;
-            FrontLeftWheel.brakeTorque = brakeV;
-            FrontRightWheel.brakeTorque = brakeV;
+            FrontLeftWheel.brakeTorque = 30;
+            FrontRightWheel.brakeTorque = 30;
         }
         else
         {
@@ -326,7 +322,6 @@ public class dumperscript : MonoBehaviour
             FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
             FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
         }
-        int touchCount = Input.touchCount;
         // Clean runs on every tracker before the touches are processed. Any tracker whose finger
         // still appears gets marked again by Update, and the ones left unmarked are ended below.
         foreach (dumperTouchTracker tracker in trackers)
@@ -758,7 +753,7 @@ public class dumperscript : MonoBehaviour
     public virtual int GetHeight(float value)
     {
         float input = (value * 100) / 480;
-        return UnityBuiltins.parseInt((Screen.height * input) / 100);
+        return (int)((Screen.height * input) / 100);
     }
 
     /// <summary>
@@ -770,7 +765,7 @@ public class dumperscript : MonoBehaviour
     public virtual int GetWidth(float value)
     {
         float input = (value * 100) / 800;
-        return UnityBuiltins.parseInt((Screen.width * input) / 100);
+        return (int)((Screen.width * input) / 100);
     }
     
     public virtual void Main()
